@@ -1,0 +1,36 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+/// <summary>
+/// Moves the RectTransform between an on and an off position.
+/// </summary>
+public class ChangePosition : MonoBehaviour {
+
+	
+	
+	
+	public Vector2 posOn;
+	public Vector2 posOff;
+
+	
+	
+	
+	
+	
+	
+	public void SetPosition(bool bOn)
+	{
+		bool on = true;
+		if(bOn == false)
+		{
+			GetComponent<RectTransform>().anchoredPosition = posOff;
+		}
+
+		else if(bOn == on)
+		{
+			GetComponent<RectTransform>().anchoredPosition = posOn;
+		}
+	}
+
+}

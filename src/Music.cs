@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Music : MonoBehaviour 
+{
+	void Start () 
+	{
+	}
+	
+	void Update () 
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class PushNotifications : MonoBehaviour {
+
+	void Start () {	
+
+	}
+}

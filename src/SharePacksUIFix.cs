@@ -1,0 +1,30 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shortens grid cells to 50 units high, only while the Share menu state is active.
+/// </summary>
+public class SharePacksUIFix : MonoBehaviour 
+{
+	public SharePacksUIFix()
+	{
+	}
+
+	void OnEnable()
+	{
+		// A zero-delay Invoke runs Offset on a later frame, after the menu state has been set.
+		Invoke("Offset", 0.00f);
+	}
+
+	void Offset()
+	{
+		GridLayoutGroup myGroup = GetComponent<GridLayoutGroup>();
+
+		if(MenuStates.MS.currentState == MenuState.Share) 
+		{
+			myGroup.cellSize = new Vector2(myGroup.cellSize.x, 50.0f);
+
+		}
+	}
+
+}

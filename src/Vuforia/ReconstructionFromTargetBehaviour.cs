@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace Vuforia
+{
+    /// <summary>
+    /// Concrete subclass, since Unity cannot attach the abstract behaviour as a component.
+    /// </summary>
+    public class ReconstructionFromTargetBehaviour : ReconstructionFromTargetAbstractBehaviour
+    {
+        
+    }
+}
