@@ -44,33 +44,33 @@ public class BackButtonNavigation : MonoBehaviour {
             //go back to the product view
             if (PackNavigation.PN.bPack)
             {
-                ms.ChangeState((int)MenuState.ViewByPackType);
+                ms.ChangeState((int)MenuState.Packs_Default);
             }
             //if this is a series, go back to the series view
             if (PackNavigation.PN.bSeries)
             {
-                ms.ChangeState((int)MenuState.ViewBySeries);
+                ms.ChangeState((int)MenuState.Packs_Brand);
             }
         }
 		else if (ms.currentState == MenuState.Packs_Brand){
 			print("ViewBySeries");
 			//set it to give us our brand selection
-			ms.ChangeState((int)MenuState.ViewBySeries);
+			ms.ChangeState((int)MenuState.Packs_Brand);
 		}else if (ms.currentState == MenuState.Packs_Default){
 			print("ViewByPackType");
 			//set it to give us our brand selection
-			ms.ChangeState((int)MenuState.ViewBySeries);
+			ms.ChangeState((int)MenuState.Packs_Brand);
 		}else if (ms.currentState == MenuState.Packs){
 			print("ViewByPack");
 			//set it to give us our brand selection
-			ms.ChangeState((int)MenuState.ViewByPack);
+			ms.ChangeState((int)MenuState.Packs_SubView);
 		}else if (ms.currentState == MenuState.Packs_Starter) {
 			print("ViewByPack");
             // The return target is not reset here, so it stays set after leaving Packs_Starter.
             if (!bReturnToCharacter)
             {
                 //set it to give us our brand selection
-                ms.ChangeState((int)MenuState.ViewByPackType);
+                ms.ChangeState((int)MenuState.Packs_Default);
             }
             else if (bReturnToCharacter)
             {
@@ -85,7 +85,7 @@ public class BackButtonNavigation : MonoBehaviour {
 			print("View Pack");
 
 			if (!bStarter)
-				ms.ChangeState ((int)MenuState.Packs_View);
+				ms.ChangeState ((int)MenuState.Packs);
 			else if (bStarter)
 				ms.ChangeState ((int)MenuState.Packs_Starter);
 			bStarter = false;
@@ -114,7 +114,7 @@ public class BackButtonNavigation : MonoBehaviour {
             bDontReloadState = true;
             //can come from packs_view or packs_starter
             if (!bStarter)
-                ms.ChangeState((int)MenuState.Packs_View);
+                ms.ChangeState((int)MenuState.Packs);
             else if (bStarter)
                 ms.ChangeState((int)MenuState.Packs_Starter);
             bStarter = false;
@@ -135,7 +135,7 @@ public class BackButtonNavigation : MonoBehaviour {
                         PackNavigation.PN.GoToProductPage(PackNavigation.PN.currentPack);
                         break;
                     case 1:
-                        ms.ChangeState((int)MenuState.Packs_View);
+                        ms.ChangeState((int)MenuState.Packs);
                         break;
                 }
             }
@@ -157,7 +157,7 @@ public class BackButtonNavigation : MonoBehaviour {
             print("videos");
             if (!bReturnToCharacter)
             {
-                ms.ChangeState((int)MenuState.ViewByPackType);
+                ms.ChangeState((int)MenuState.Packs_Default);
             }
             else if (bReturnToCharacter)
             {

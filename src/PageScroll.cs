@@ -2,20 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 
-public enum DirectionType
-{
-    Left,
-    Right
-}
-
-public enum PageScrollState
-{
-    Waiting,
-    Swiping,
-    Scrolling,
-    Lerping
-}
-
 /// <summary>
 /// Snaps a horizontal ScrollRect to the spawner's page positions. The state moves from Swiping on
 /// drag, to Scrolling after release, to Lerping toward a page, then to Waiting.

@@ -102,14 +102,14 @@ public class ScanResults_Scan : MonoBehaviour
 
 		print("myPack.charactername = " + myPack.CharacterName);
 
-		if(myPack.PackType == PackType.Starter)
+		if(myPack.PackType == Pack.Starter)
 		{
 			print("Starter");
 
 			MenuStates.MS.ChangeState(MenuState.Packs_Starter);
 		}
 
-		if(myPack.PackType != PackType.Starter)
+		if(myPack.PackType != Pack.Starter)
 		{
 			print("Not Starter");
 
