@@ -62,8 +62,6 @@ public class DropDownMenu : MonoBehaviour
                 return;
             }
 
-            // The stored URL is cleared before Continue is called.
-            LeavingApp.LA.currentURL = string.Empty;
             LeavingApp.LA.Continue();
         }
         else

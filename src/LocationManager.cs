@@ -64,6 +64,8 @@ public class LocationManager : MonoBehaviour
 				bInUS = InUSCheck(latTest, lonTest);
 			}
 		}
+
+		StartCoroutine(getLocationData());
 	}
 			
 

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.IO;
+using Prime31;
 
 public class SaveWallpapers : MonoBehaviour {
 
@@ -14,10 +15,14 @@ public class SaveWallpapers : MonoBehaviour {
 
 	void OnEnable()
 	{		
+		EtceteraAndroidManager.saveImageToPhotoAlbumSucceededEvent += saveImageToPhotoAlbumSucceededEvent;
+		EtceteraAndroidManager.saveImageToPhotoAlbumFailedEvent += saveImageToPhotoAlbumFailedEvent;
 	}
 
 	void OnDisable()
 	{		
+		EtceteraAndroidManager.saveImageToPhotoAlbumSucceededEvent -= saveImageToPhotoAlbumSucceededEvent;
+		EtceteraAndroidManager.saveImageToPhotoAlbumFailedEvent -= saveImageToPhotoAlbumFailedEvent;
 	}
 
 	public void SaveImageToPhone()
@@ -26,6 +31,9 @@ public class SaveWallpapers : MonoBehaviour {
 
 		string phoneImage = Path.Combine(Application.streamingAssetsPath, "wallpaper_phone.png");
 		string desktopImage = Path.Combine(Application.streamingAssetsPath, "wallpaper_desktop.png");
+
+		EtceteraAndroid.saveImageToPhotoAlbum(phoneImage);
+		EtceteraAndroid.saveImageToPhotoAlbum(desktopImage);
 	}
 
 	/// <summary>

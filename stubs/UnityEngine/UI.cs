@@ -2,13 +2,55 @@
 // raise their events; nothing is drawn. The start program reads them to show the screen.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine.Events
 {
 	public delegate void UnityAction();
 	public delegate void UnityAction<T0>(T0 arg0);
 
-	public abstract class UnityEventBase { }
+	/// <summary>A call wired in the scene: a method by name on an object, with a fixed argument or the event's own.</summary>
+	[Serializable]
+	public class PersistentCall
+	{
+		public Object target;
+		public string methodName;
+		public string argument;
+		public bool bHasArgument;
+	}
+
+	public abstract class UnityEventBase
+	{
+		public List<PersistentCall> persistentCalls = new List<PersistentCall>();
+
+		public void AddPersistentListener(Object target, string methodName, object argument = null)
+		{
+			persistentCalls.Add(new PersistentCall { target = target, methodName = methodName, argument = argument == null ? null : Convert.ToString(argument, CultureInfo.InvariantCulture), bHasArgument = argument != null });
+		}
+
+		protected void InvokePersistent(object eventArgument)
+		{
+			foreach (PersistentCall call in persistentCalls.ToArray())
+			{
+				if (call.target == null) continue;
+				MethodInfo method = null;
+				for (Type t = call.target.GetType(); t != null && method == null; t = t.BaseType)
+					method = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+						.FirstOrDefault(m => m.Name == call.methodName && m.GetParameters().Length == (call.bHasArgument || eventArgument != null ? 1 : 0));
+				if (method == null) { Debug.LogError("no method " + call.methodName + " on " + call.target.GetType().Name); continue; }
+				object[] args = null;
+				if (method.GetParameters().Length == 1)
+				{
+					Type p = method.GetParameters()[0].ParameterType;
+					args = new[] { call.bHasArgument ? (p.IsEnum ? Enum.Parse(p, call.argument) : Convert.ChangeType(call.argument, p, CultureInfo.InvariantCulture)) : eventArgument };
+				}
+				try { method.Invoke(call.target, args); }
+				catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+			}
+		}
+	}
 
 	[Serializable]
 	public class UnityEvent : UnityEventBase
@@ -16,7 +58,7 @@ namespace UnityEngine.Events
 		List<UnityAction> calls = new List<UnityAction>();
 		public void AddListener(UnityAction call) { calls.Add(call); }
 		public void RemoveAllListeners() { calls.Clear(); }
-		public void Invoke() { foreach (UnityAction call in calls.ToArray()) call(); }
+		public void Invoke() { InvokePersistent(null); foreach (UnityAction call in calls.ToArray()) call(); }
 	}
 
 	[Serializable]
@@ -25,7 +67,7 @@ namespace UnityEngine.Events
 		List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
 		public void AddListener(UnityAction<T0> call) { calls.Add(call); }
 		public void RemoveAllListeners() { calls.Clear(); }
-		public void Invoke(T0 arg0) { foreach (UnityAction<T0> call in calls.ToArray()) call(arg0); }
+		public void Invoke(T0 arg0) { InvokePersistent(arg0); foreach (UnityAction<T0> call in calls.ToArray()) call(arg0); }
 	}
 }
 

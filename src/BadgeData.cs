@@ -1,0 +1,5 @@
+[System.Serializable]
+public class BadgeData
+{
+	public string badge_id;
+}

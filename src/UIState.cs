@@ -1,0 +1,6 @@
+public enum UIState
+{
+	On,
+	Off,
+	Waiting
+}
