@@ -116,9 +116,9 @@ namespace UnityEngine
 			{
 				// A RectTransform takes the place of the plain Transform, keeping parent and children.
 				Transform old = transform;
-				t.parent = old.parent;
+				t.parentTransform = old.parentTransform;
 				t.children = old.children;
-				foreach (Transform child in t.children) child.parent = t;
+				foreach (Transform child in t.children) child.parentTransform = t;
 				if (old.parent != null) old.parent.children[old.parent.children.IndexOf(old)] = t;
 				t.position = old.position; t.rotation = old.rotation; t.localScale = old.localScale;
 				t.gameObject = this;

@@ -78,8 +78,9 @@ namespace UnityEngine
 			Time.deltaTime = FrameTime;
 
 			List<MonoBehaviour> live = AllObjects(false).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(m => m.enabled).ToList();
-			foreach (MonoBehaviour m in live)
-				if (!m.bStarted && m.isActiveAndEnabled) m.CallStart();
+			// Children start before their parents, so a panel that hides itself in Start has let its contents start.
+			for (int i = live.Count - 1; i >= 0; i--)
+				if (!live[i].bStarted && live[i].isActiveAndEnabled) live[i].CallStart();
 			foreach (MonoBehaviour m in live)
 				if (m.isActiveAndEnabled) m.Message("FixedUpdate");
 			foreach (MonoBehaviour m in live)
@@ -149,7 +150,7 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void LoadScene(string name)
+		public static void LoadScene(string name)
 		{
 			int index = Array.IndexOf(SceneNames, name);
 			foreach (GameObject root in roots.ToArray())

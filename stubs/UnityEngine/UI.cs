@@ -38,10 +38,11 @@ namespace UnityEngine.Events
 				MethodInfo method = null;
 				for (Type t = call.target.GetType(); t != null && method == null; t = t.BaseType)
 					method = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-						.FirstOrDefault(m => m.Name == call.methodName && m.GetParameters().Length == (call.bHasArgument || eventArgument != null ? 1 : 0));
+						.Where(m => m.Name == call.methodName && m.GetParameters().Length <= 1)
+						.OrderByDescending(m => m.GetParameters().Length == (call.bHasArgument || eventArgument != null ? 1 : 0)).FirstOrDefault();
 				if (method == null) { Debug.LogError("no method " + call.methodName + " on " + call.target.GetType().Name); continue; }
 				object[] args = null;
-				if (method.GetParameters().Length == 1)
+				if (method.GetParameters().Length == 1 && (call.bHasArgument || eventArgument != null))
 				{
 					Type p = method.GetParameters()[0].ParameterType;
 					args = new[] { call.bHasArgument ? (p.IsEnum ? Enum.Parse(p, call.argument) : Convert.ChangeType(call.argument, p, CultureInfo.InvariantCulture)) : eventArgument };
