@@ -16,6 +16,7 @@ static class Scenes
 	static Share share;
 	static BadgeManager bm;
 	static PackNavigation pn;
+	static GameObject managers;
 
 	public static void Build(string name)
 	{
@@ -175,7 +176,7 @@ static class Scenes
 
 	static void Managers(Transform root, Transform canvas, GameObject badges, GameObject retail)
 	{
-		GameObject go = Obj("Managers", root);
+		GameObject go = managers = Obj("Managers", root);
 		Add<MenuStates>(go);
 		Add<EnumeratorHelp>(go);
 		LanguageController lc = Add<LanguageController>(go);
@@ -208,9 +209,6 @@ static class Scenes
 		Add<CheckAge>(go);
 		Add<CheckPassword>(go);
 		Add<CheckTime>(go);
-		CountryManager country = Add<CountryManager>(go);
-		country.countries = Catalogue.Countries();
-		Add<DynamicCountry>(go);
 
 		GameObject camera = Obj("Main Camera", root);
 		fx = Add<CameraFX>(camera);
@@ -647,13 +645,14 @@ static class Scenes
 		Btn("Done", join1, picker, "HidePicker");
 		Dropdown countries = Add<Dropdown>(UI("Country", join1, 300, 50));
 		foreach (WorldCountry c in Catalogue.Countries()) countries.options.Add(new Dropdown.OptionData { text = c.Name });
-		CountryManager cm = canvas.root.GetComponentInChildren<CountryManager>(true);
+		CountryManager cm = Add<CountryManager>(managers);
+		cm.countries = Catalogue.Countries();
 		cm.countryDropDown = countries;
 		countries.onValueChanged.AddPersistentListener(cm, "SetCurrentCountry");
 		ca.countryDropDown = countries;
 		Toggle emails = Add<Toggle>(UI("Emails", join1, 50, 50));
 		emails.onValueChanged.AddPersistentListener(ca, "ReceiveEmailToggle");
-		DynamicCountry dc = canvas.root.GetComponentInChildren<DynamicCountry>(true);
+		DynamicCountry dc = Add<DynamicCountry>(managers);
 		dc.countryDropDown = countries;
 		dc.optInToggle = emails;
 		Btn("Next", join1, ca, "FirstCheck");
@@ -720,6 +719,7 @@ static class Scenes
 		srs.packInfo = PackPage<PackAllFigures>(pack.transform, "Pack Info");
 		srs.packInfoStarter = root.GetComponentInChildren<PackAllFiguresShare>(true);
 		srs.goPackInfo = pack.gameObject;
+		Btn("Scan Again", pack.transform, srs, "Reset");
 
 		ShowUI events = Panel("Event Menu", canvas, MenuState.EventMenu);
 		Btn("Selfie", events.transform, fx, "ChangeStates", 26);

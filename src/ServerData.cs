@@ -21,6 +21,9 @@ public class ServerData : MonoBehaviour
 	/// </summary>
 	public IEnumerator GrantUserBadge(System.Action<BadgesData> callback, string badgeIds)
 	{
+		// The account is read at the end of the frame, once a sign-in under way has finished.
+		yield return new WaitForEndOfFrame();
+
 		if (WBIDManager.WB == null || !WBIDManager.WB.bLoggedIn)
 		{
 			print("GrantUserBadge: no account, badges kept on the device = " + badgeIds);
