@@ -26,26 +26,28 @@ static class Catalogue
 		};
 	}
 
-	public static Badge[] Badges(Sprite image)
+	public static Badge[] Badges()
 	{
-		return new[]
+		Badge[] badges =
 		{
-			new Badge { id = "1", Name = "Collector", Description = "Collect 1 pack", badgeType = BadgeType.Collection, amount = 1, series = Series.None, badgeImage = image },
-			new Badge { id = "2", Name = "Wisher", Description = "Add 1 pack to your wish list", badgeType = BadgeType.Wishlist, amount = 1, series = Series.None, badgeImage = image },
-			new Badge { id = "3", Name = "Scanner", Description = "Scan 1 pack", badgeType = BadgeType.Scan, amount = 1, series = Series.None, badgeImage = image },
-			new Badge { id = "4", Name = "Video Fan", Description = "Watch 1 video", badgeType = BadgeType.WatchVideo, additionalInfo = "Trailer", series = Series.None, badgeImage = image },
-			new Badge { id = "5", Name = "Simpsons Fan", Description = "Collect every The Simpsons pack", badgeType = BadgeType.FanOfSeries, series = Series.TheSimpsons, badgeImage = image },
-			new Badge { id = "6", Name = "Push Fan", Description = "Turn on push notifications", badgeType = BadgeType.PushNotification, series = Series.None, badgeImage = image },
-			new Badge { id = "7", Name = "Sharer", Description = "Share your collection", badgeType = BadgeType.Share, additionalInfo = "Pack", series = Series.None, badgeImage = image },
-			new Badge { id = "8", Name = "Pack Viewer", Description = "View 10 packs", badgeType = BadgeType.ViewPack, series = Series.None, badgeImage = image, bGoldLock = true },
-			new Badge { id = "9", Name = "Completionist", Description = "Earn every badge", badgeType = BadgeType.Complete, series = Series.None, badgeImage = image, bGoldLock = true },
+			new Badge { id = "1", Name = "Collector", Description = "Collect 1 pack", badgeType = BadgeType.Collection, amount = 1, series = Series.None },
+			new Badge { id = "2", Name = "Wisher", Description = "Add 1 pack to your wish list", badgeType = BadgeType.Wishlist, amount = 1, series = Series.None },
+			new Badge { id = "3", Name = "Scanner", Description = "Scan 1 pack", badgeType = BadgeType.Scan, amount = 1, series = Series.None },
+			new Badge { id = "4", Name = "Video Fan", Description = "Watch 1 video", badgeType = BadgeType.WatchVideo, additionalInfo = "Trailer", series = Series.None },
+			new Badge { id = "5", Name = "Simpsons Fan", Description = "Collect every The Simpsons pack", badgeType = BadgeType.FanOfSeries, series = Series.TheSimpsons },
+			new Badge { id = "6", Name = "Push Fan", Description = "Turn on push notifications", badgeType = BadgeType.PushNotification, series = Series.None },
+			new Badge { id = "7", Name = "Sharer", Description = "Share your collection", badgeType = BadgeType.Share, additionalInfo = "Pack", series = Series.None },
+			new Badge { id = "8", Name = "Pack Viewer", Description = "View 10 packs", badgeType = BadgeType.ViewPack, series = Series.None, bGoldLock = true },
+			new Badge { id = "9", Name = "Completionist", Description = "Earn every badge", badgeType = BadgeType.Complete, series = Series.None, bGoldLock = true },
 		};
+		foreach (Badge b in badges) b.badgeImage = new Sprite { name = b.Name };
+		return badges;
 	}
 
 	static Video Clip(string name, string badge, string key)
 	{
 		string url = "https://videos.example/" + key;
-		return new Video { name = name, badgeName = badge, id = key, url = key, url_English = url + "_en.mp4", url_UK = url + "_uk.mp4", url_Spanish = url + "_es.mp4", url_Danish = url + "_da.mp4", url_French = url + "_fr.mp4", url_German = url + "_de.mp4", url_Dutch = url + "_nl.mp4" };
+		return new Video { name = name, Thumbnail = new Sprite { name = name }, badgeName = badge, id = key, url = key, url_English = url + "_en.mp4", url_UK = url + "_uk.mp4", url_Spanish = url + "_es.mp4", url_Danish = url + "_da.mp4", url_French = url + "_fr.mp4", url_German = url + "_de.mp4", url_Dutch = url + "_nl.mp4" };
 	}
 
 	public static Video[] Videos()

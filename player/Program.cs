@@ -152,7 +152,8 @@ public static class App
 
 	static IEnumerable<string> Texts(GameObject go)
 	{
-		return go.GetComponentsInChildren<Text>().Select(t => t.text).Concat(go.GetComponentsInChildren<TextMeshProUGUI>().Select(t => t.text));
+		return go.GetComponentsInChildren<Text>().Select(t => t.text).Concat(go.GetComponentsInChildren<TextMeshProUGUI>().Select(t => t.text))
+			.Concat(go.GetComponentsInChildren<Image>().Where(i => i.sprite != null && i.sprite.name != "blank").Select(i => i.sprite.name));
 	}
 
 	/// <summary>A drag across the screen on the active swipe area: the page scrolls and UISwipe turns the pack.</summary>
@@ -211,7 +212,7 @@ public static class App
 			{
 				case Text t when t.enabled && t.text != "": parts.Add("\"" + t.text.Replace("\n", " | ") + "\""); break;
 				case TextMeshProUGUI t when t.enabled && t.text != "": parts.Add("\"" + t.text + "\""); break;
-				case Image i when i.enabled && i.sprite != null && go.GetComponent<Button>() == null && i.sprite.name != "blank": parts.Add("[image " + i.sprite.name + "]"); break;
+				case Image i when i.enabled && i.sprite != null && i.sprite.name != "blank": parts.Add("[image " + i.sprite.name + "]"); break;
 				case Button b: parts.Add("[" + (Texts(go).FirstOrDefault(t => t != "") ?? go.name) + "]"); break;
 				case InputField f: parts.Add("[field: " + f.text + "]"); break;
 				case Toggle t: parts.Add(t.isOn ? "[x]" : "[ ]"); break;

@@ -222,7 +222,7 @@ static class Scenes
 		anim.AddClip(Clip(0.4f, "ExecuteLoad"), "CameraDistort full");
 
 		bm = Add<BadgeManager>(badges);
-		bm.badges = Catalogue.Badges(Resources.Load<Sprite>("Badges/badge"));
+		bm.badges = Catalogue.Badges();
 		GameObject banner = UI("Badge Banner", UI("Banner Canvas", badges.transform).transform, 800, 120);
 		BadgeNotification bn = Add<BadgeNotification>(banner);
 		bn.badgeName = Label("Badge Name", banner.transform);
@@ -312,7 +312,8 @@ static class Scenes
 			Btn(c, stores.goMenu.transform, stores, "SetSeriesToShow", c);
 		foreach ((string store, Country[] where) in Catalogue.Stores())
 		{
-			ShowStore st = Add<ShowStore>(Label(store, buy.transform, store).gameObject);
+			ShowStore st = Add<ShowStore>(Label(store, buy.transform).gameObject);
+			Add<ObjectNameToText>(st.gameObject).go = st.gameObject;
 			st.myCountries = where;
 		}
 
@@ -392,11 +393,14 @@ static class Scenes
 
 		// Home
 		ShowUI home = Panel("Home", canvas, MenuState.Home);
-		foreach ((string label, int state) in new[] { ("Packs", 8), ("Brands", 9), ("My Collection", 2), ("Wish List", 3), ("Badges", 1), ("Videos", 15), ("Help", 4), ("Join", 24) })
+		Btn("Join", home.transform, fx, "ChangeStates", 24);
+		// The bottom menu stays on every screen; its labels translate themselves.
+		GameObject bottom = UI("Bottom Menu", canvas, 1920, 120);
+		foreach ((string label, int state) in new[] { ("Home", 0), ("Packs", 8), ("Brands", 9), ("My Collection", 2), ("My Wish List", 3), ("Badges", 1), ("Videos", 15), ("Help", 4) })
 		{
-			Button b = Btn(label, home.transform, fx, "ChangeStates", state);
-			SelectedButton sb = Add<SelectedButton>(b.gameObject);
-			sb.myState = (MenuState)state;
+			Button b = Btn(label, bottom.transform, fx, "ChangeStates", state);
+			Add<SelectedButton>(b.gameObject).myState = (MenuState)state;
+			Add<TranslateText>(b.GetComponentInChildren<Text>(true).gameObject);
 		}
 		ChangeScene scan = Add<ChangeScene>(Btn("Scan", home.transform, null, null).gameObject);
 		scan.sceneName = "Scan";
@@ -544,7 +548,6 @@ static class Scenes
 		Add<Image>(videoTile);
 		vo.tName = Label("Video Name", videoTile.transform);
 		Add<Button>(videoTile).onClick.AddPersistentListener(vo, "PlayVideo");
-		Add<ObjectNameToText>(vo.tName.gameObject).go = videoTile;
 		SpawnVideo sv;
 		dv.PS = Pager(videos.transform, videoTile, 3, 1, out sv, out dv.PV);
 		dv.SV = sv;

@@ -51,7 +51,6 @@ public class SpawnBadge : Spawner
 
 
 					badge.Initialize (badgeList [amountSpawnedIndex]);
-					goListOfObjects [amountSpawnedIndex] = go;
 
 					// Setting Parent as Scrollbar
 					go.transform.SetParent (pageObject.transform);
