@@ -64,7 +64,7 @@ public class GeneralError : MonoBehaviour {
 
 		bHasError = true;
 
-		errorList.text += "- " + error + "\n";
+		errorList.text += "- " + LanguageController.LC.GetTranslation(error) + "\n";
 
 		index++;
 	}

@@ -91,12 +91,14 @@ public class Share : MonoBehaviour
 			// sBackgrounds needs at least two entries: index 0 for the wish list and 1 for the
 			// collection here.
 			backgroundImage.sprite = sBackgrounds[0];
+			currentScene = "MY COLLECTION";
 			break;
 
 		case "MY COLLECTION":
 			switchButtonText.text = "Show Collection";
 			titleText.text = "MY WISH LIST";
 			backgroundImage.sprite = sBackgrounds[1];
+			currentScene = "MY WISH LIST";
 			break;
 		}
 
