@@ -27,6 +27,8 @@ public static class App
 	/// <summary>Reads --name value / --flag settings, starts the stand-in service, builds scene 0 and plays a second.</summary>
 	public static void Boot(string[] args)
 	{
+		// The scripts read dates as the device prints them: month/day/year with leading zeros.
+		System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 		for (int i = 0; i < args.Length; i++)
 		{
 			if (!args[i].StartsWith("--")) continue;

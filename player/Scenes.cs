@@ -279,9 +279,8 @@ static class Scenes
 		dss.SP = sss;
 		dss.goBuildInstructionsButton = Btn("Build Instructions", shots.transform, dss, "GoToBuildInstructions").gameObject;
 		Text buildTitle = Label("Build Title", shots.transform, "Build / Rebuild");
-		TranslateText tt = Add<TranslateText>(buildTitle.gameObject);
 		BuildRebuildTextSplit split = Add<BuildRebuildTextSplit>(buildTitle.gameObject);
-		split.myTranslation = tt;
+		split.myTranslation = Add<TranslateText>(buildTitle.gameObject);
 		split.myText = buildTitle;
 
 		ShowUI chooser = Panel("Choose Character", canvas, MenuState.VideoChooseCharacter);
