@@ -381,12 +381,12 @@ namespace UnityEngine
 			{
 				foreach (Component c in go.components.ToArray())
 					if (c is MonoBehaviour m && m.enabled && m.bAwake) m.Message("OnDisable");
-				if (Visible(go)) StandIn.SendMessage(go, "OnBecameInvisible");
+				if (Visible(go) && !StandIn.toRender.Remove(go)) StandIn.SendMessage(go, "OnBecameInvisible");
 			}
 			Activate(nowActive.SelectMany(g => g.components).ToList());
 		}
 
-		/// <summary>All Awakes first, then the OnEnables, then visibility, so singletons exist before use.</summary>
+		/// <summary>All Awakes first, then the OnEnables; visibility waits for the frame's render, as the engine's does.</summary>
 		public static void Activate(List<Component> list)
 		{
 			List<MonoBehaviour> behaviours = list.OfType<MonoBehaviour>().ToList();
@@ -400,7 +400,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour m in behaviours)
 				if (m.enabled && !m.destroyed && m.gameObject.activeInHierarchy) m.Message("OnEnable");
 			foreach (GameObject go in list.Select(c => c.gameObject).Distinct().ToList())
-				if (go.activeInHierarchy && Visible(go)) StandIn.SendMessage(go, "OnBecameVisible");
+				if (go.activeInHierarchy && Visible(go) && !StandIn.toRender.Contains(go)) StandIn.toRender.Add(go);
 		}
 
 		static bool Visible(GameObject go)

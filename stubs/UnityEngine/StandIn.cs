@@ -28,6 +28,7 @@ namespace UnityEngine
 		internal static List<CoroutineRun> coroutines = new List<CoroutineRun>();
 		internal static List<Object> toDestroy = new List<Object>();
 		internal static List<string> screenshots = new List<string>();
+		internal static List<GameObject> toRender = new List<GameObject>();
 		internal static string pendingLevel;
 		internal static int frame;
 
@@ -90,6 +91,11 @@ namespace UnityEngine
 
 			RunInvokes();
 			StepCoroutines(false);
+			// Render: objects shown since the last frame become visible now, after their scripts have set them up.
+			List<GameObject> shown = toRender;
+			toRender = new List<GameObject>();
+			foreach (GameObject go in shown)
+				if (!go.destroyed && go.activeInHierarchy) SendMessage(go, "OnBecameVisible");
 			foreach (string file in screenshots) Texture2D.WriteBlankPng(file);
 			screenshots.Clear();
 			StepCoroutines(true);
@@ -175,6 +181,7 @@ namespace UnityEngine
 			coroutines.Clear();
 			toDestroy.Clear();
 			screenshots.Clear();
+			toRender.Clear();
 			Records.Clear();
 			pendingLevel = null;
 			Time.time = 0;
