@@ -37,7 +37,7 @@ static class Catalogue
 			new Badge { id = "5", Name = "Simpsons Fan", Description = "Collect every The Simpsons pack", badgeType = BadgeType.FanOfSeries, series = Series.TheSimpsons },
 			new Badge { id = "6", Name = "Push Fan", Description = "Turn on push notifications", badgeType = BadgeType.PushNotification, series = Series.None },
 			new Badge { id = "7", Name = "Sharer", Description = "Share your collection", badgeType = BadgeType.Share, additionalInfo = "Pack", series = Series.None },
-			new Badge { id = "8", Name = "Pack Viewer", Description = "View 10 packs", badgeType = BadgeType.ViewPack, series = Series.None, bGoldLock = true },
+			new Badge { id = "8", Name = "Pack Viewer", Description = "View a pack", badgeType = BadgeType.ViewPack, series = Series.None, bGoldLock = true },
 			new Badge { id = "9", Name = "Completionist", Description = "Earn every badge", badgeType = BadgeType.Complete, series = Series.None, bGoldLock = true },
 		};
 		foreach (Badge b in badges) b.badgeImage = new Sprite { name = b.Name };

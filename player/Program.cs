@@ -154,8 +154,15 @@ public static class App
 
 	static IEnumerable<string> Texts(GameObject go)
 	{
-		return go.GetComponentsInChildren<Text>().Select(t => t.text).Concat(go.GetComponentsInChildren<TextMeshProUGUI>().Select(t => t.text))
-			.Concat(go.GetComponentsInChildren<Image>().Where(i => i.sprite != null && i.sprite.name != "blank").Select(i => i.sprite.name));
+		// A button inside another button keeps its own texts.
+		Func<Component, bool> own = c =>
+		{
+			for (Transform t = c.transform; t != null && t.gameObject != go; t = t.parent)
+				if (t.GetComponent<Button>() != null) return false;
+			return true;
+		};
+		return go.GetComponentsInChildren<Text>().Where(own).Select(t => t.text).Concat(go.GetComponentsInChildren<TextMeshProUGUI>().Where(own).Select(t => t.text))
+			.Concat(go.GetComponentsInChildren<Image>().Where(own).Where(i => i.sprite != null && i.sprite.name != "blank").Select(i => i.sprite.name));
 	}
 
 	/// <summary>A drag across the screen on the active swipe area: the page scrolls and UISwipe turns the pack.</summary>
