@@ -161,8 +161,8 @@ public static class App
 				if (t.GetComponent<Button>() != null) return false;
 			return true;
 		};
-		return go.GetComponentsInChildren<Text>().Where(own).Select(t => t.text).Concat(go.GetComponentsInChildren<TextMeshProUGUI>().Where(own).Select(t => t.text))
-			.Concat(go.GetComponentsInChildren<Image>().Where(own).Where(i => i.sprite != null && i.sprite.name != "blank").Select(i => i.sprite.name));
+		return go.GetComponentsInChildren<Text>().Where(c => own(c)).Select(t => t.text).Concat(go.GetComponentsInChildren<TextMeshProUGUI>().Where(c => own(c)).Select(t => t.text))
+			.Concat(go.GetComponentsInChildren<Image>().Where(c => own(c)).Where(i => i.sprite != null && i.sprite.name != "blank").Select(i => i.sprite.name));
 	}
 
 	/// <summary>A drag across the screen on the active swipe area: the page scrolls and UISwipe turns the pack.</summary>
