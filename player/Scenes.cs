@@ -412,6 +412,21 @@ static class Scenes
 		alert.tTextToDisplay = Label("Alert Text", alertBox.transform);
 		alert.showUI = home;
 		Btn("Website", alertBox.transform, alert, "OpenWebsite");
+		// Screen shape: home cells fill the screen; the logo sits lower on a 4:3 screen, where it shows on Home only.
+		UIGridCellSize cells = Add<UIGridCellSize>(home.gameObject);
+		cells.myGrid = Add<GridLayoutGroup>(home.gameObject);
+		cells.myGrid.spacing = new Vector2(20, 20);
+		cells.horizontalAmount = 2; cells.verticalAmount = 5;
+		Image logo = Picture("Home Logo", canvas, new Sprite { name = "logo" });
+		AspectRatioCheck arc = Add<AspectRatioCheck>(logo.gameObject);
+		arc.myStates = new[] { MenuState.Home };
+		arc.myShowUI = home;
+		ChangePosition cp = Add<ChangePosition>(logo.gameObject);
+		cp.posOn = new Vector2(0, 400); cp.posOff = new Vector2(0, 250);
+		arc.bSixteenXNine.AddPersistentListener(cp, "SetPosition");
+		ChangeAnchor ca = Add<ChangeAnchor>(logo.gameObject);
+		ca.minOn = new Vector2(0.3f, 0.8f); ca.maxOn = new Vector2(0.7f, 1); ca.minOff = new Vector2(0.2f, 0.7f); ca.maxOff = new Vector2(0.8f, 1);
+		arc.bSixteenXNine.AddPersistentListener(ca, "Set");
 		NewtPosterButton poster = Add<NewtPosterButton>(home.gameObject);
 		poster.newtButton = Btn("Poster", home.transform, fx, "ChangeStates", 28).gameObject;
 		poster.newtButton.SetActive(false);
@@ -705,7 +720,7 @@ static class Scenes
 		srs.boxAnim = Add<Animation>(srs.goScanBox);
 		srs.boxAnim.AddClip(Clip(1f), "ScanBox");
 		srs.goScanBox.SetActive(false);
-		GameObject found = UI("Target Found", scan.transform);
+		GameObject found = Obj("Target Found", arCamera.transform);
 		TargetFound tf = Add<TargetFound>(found);
 		tf.goSpheres = UI("Spheres", found.transform);
 		tf.sphere = new Animation[2];
@@ -752,6 +767,7 @@ static class Scenes
 		sab.imageToScan = Picture("Image To Scan", sab.goImageViewer.transform);
 		Btn("Debug Scan", sab.goImageViewer.transform, sab, "DebugScan");
 		sab.goImageViewer.SetActive(false);
+		Add<OnOff>(build.gameObject).onDisable.AddPersistentListener(sab, "CloseImageViewer");
 		sab.goCompleted = Label("Completed", build.transform, "Build complete!").gameObject;
 		sab.goCompleted.SetActive(false);
 		sab.unScannedImage = new Sprite { name = "step to scan" };

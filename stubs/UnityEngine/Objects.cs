@@ -377,12 +377,12 @@ namespace UnityEngine
 		{
 			List<GameObject> nowActive = subtree.Where(g => g.activeInHierarchy && !before.Contains(g)).ToList();
 			List<GameObject> nowInactive = before.Where(g => !g.activeInHierarchy).ToList();
+			// What was seen stops being seen before any OnDisable, so a parent's script still hears it.
+			foreach (GameObject go in nowInactive.Where(Visible).ToList())
+				if (!StandIn.toRender.Remove(go)) StandIn.SendMessage(go, "OnBecameInvisible");
 			foreach (GameObject go in nowInactive)
-			{
 				foreach (Component c in go.components.ToArray())
 					if (c is MonoBehaviour m && m.enabled && m.bAwake) m.Message("OnDisable");
-				if (Visible(go) && !StandIn.toRender.Remove(go)) StandIn.SendMessage(go, "OnBecameInvisible");
-			}
 			Activate(nowActive.SelectMany(g => g.components).ToList());
 		}
 
