@@ -201,10 +201,12 @@ public static class App
 		Spawner spawner = go.GetComponent<Spawner>();
 		PageScroll scroll = spawner == null ? null : go.transform.parent.GetComponent<PageScroll>();
 		int index = 0;
+		// A strip without page objects (the gallery's) holds one item per page.
+		bool flat = scroll != null && go.GetComponentsInChildren<DynamicCellSize>().Length == 0;
 		foreach (Transform child in go.transform)
 		{
 			if (!child.gameObject.activeSelf) continue;
-			bool page = child.GetComponent<DynamicCellSize>() != null;
+			bool page = flat || child.GetComponent<DynamicCellSize>() != null;
 			if (scroll != null && page && index++ != scroll.pageIndex) continue;
 			foreach ((GameObject, int) item in Visible(child.gameObject, depth + 1))
 				yield return item;

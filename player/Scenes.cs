@@ -146,7 +146,7 @@ static class Scenes
 		view.pageDot = Resources.Load<Sprite>("UI/blank");
 		view.pageDot.name = "dot";
 		view.pageCircle = new Sprite { name = "circle" };
-		view.goSpawnObject = Picture("Dot", prefabs).gameObject;
+		view.goSpawnObject = Picture("Dot", prefabs, view.pageCircle).gameObject;
 		return ps;
 	}
 
@@ -216,6 +216,8 @@ static class Scenes
 		fx.bloom = Add<FastBloom>(camera);
 		fx.vignette = Add<Vignetting>(camera);
 		fx.fFishEyeAdjust = 1000; fx.fChromaAdjust = 1000;
+		fx.MSD = Add<MenuStateDelegate>(camera);
+		fx.MSD.myStates = new[] { MenuState.ScreenShot };
 		Animation anim = Add<Animation>(camera);
 		anim.AddClip(Clip(0.2f, "ExecuteLoad"), "CameraDistort in");
 		anim.AddClip(Clip(0.2f), "CameraDistort out");
@@ -271,6 +273,8 @@ static class Scenes
 		}
 
 		ShowUI shots = Panel("Gallery", canvas, MenuState.ScreenShot);
+		shots.gameObject.SetActive(false);
+		Add<UIInitialState>(go).goStates = new[] { shots.gameObject };
 		DisplayScreenShots dss = Add<DisplayScreenShots>(shots.gameObject);
 		GameObject shot = UI("Shot", prefabs, 800, 600);
 		Add<Image>(shot);
@@ -349,6 +353,7 @@ static class Scenes
 			f.characterSet4[i] = Picture("Figure 4." + (i + 1), t); f.characterText4[i] = Label("Figure Name 4." + (i + 1), t);
 		}
 		f.goAvailableButtons = UI("Available", t);
+		TextGroupSize sizes = Add<TextGroupSize>(f.goAvailableButtons);
 		Button collect = Btn("Collection", f.goAvailableButtons.transform, f, "AddToCollection");
 		f.addToCollectionText = collect.GetComponentInChildren<Text>(true);
 		f.addToCollectionImage = collect.GetComponent<Image>();
@@ -357,6 +362,8 @@ static class Scenes
 		f.addToWishlistText = wish.GetComponentInChildren<Text>(true);
 		f.addToWishlistImage = wish.GetComponent<Image>();
 		f.addToWishListTMP = Title("Wish List Label", wish.transform);
+		f.addToWishListTMP.fontSize = 30;
+		sizes.tmpObjects = new[] { f.addToCollectionTMP, f.addToWishListTMP };
 		f.goComingSoonButton = Btn("Coming Soon", t, f, "ComingSoon").gameObject;
 		Button wishSoon = Btn("Wish List Soon", f.goComingSoonButton.transform, f, "AddToWishlist");
 		f.addToWishlistText_comingSoon = wishSoon.GetComponentInChildren<Text>(true);
@@ -401,6 +408,23 @@ static class Scenes
 			Add<SelectedButton>(b.gameObject).myState = (MenuState)state;
 			Add<TranslateText>(b.GetComponentInChildren<Text>(true).gameObject);
 		}
+		BottomMenuText bmt = Add<BottomMenuText>(bottom);
+		bmt.myRect = bottom.GetComponent<RectTransform>();
+		bmt.tmpObjects = new TextMeshProUGUI[0];
+		bmt.aspectMin = 4f / 3; bmt.aspectMax = 16f / 9;
+		bmt.yPosMin = -500; bmt.yPosMax = -480;
+		bmt.elements = ((Language[])Enum.GetValues(typeof(Language))).Select(l => new myUILanguageElement { myLanguage = l, fontSizeMin = 24, fontSizeMax = 32, posMin = l == Language.English ? 0 : -20, posMax = l == Language.English ? 0 : -40 }).ToArray();
+		// The aspect ratio, as 0..1 between 4:3 and 16:9, then as a font size between 24 and 32.
+		AspectRatio ar = Add<AspectRatio>(bottom);
+		ConvertRangeZeroToOne toOne = Add<ConvertRangeZeroToOne>(bottom);
+		toOne.minValue = 4f / 3; toOne.maxValue = 16f / 9;
+		ConvertRangeMyRange toSize = Add<ConvertRangeMyRange>(bottom);
+		toSize.minValue = 24; toSize.maxValue = 32;
+		ConvertRange both = Add<ConvertRange>(bottom);
+		both.minValue = 4f / 3; both.maxValue = 16f / 9;
+		ar.aspectRatio.AddPersistentListener(toOne, "ConvertToZeroToOne");
+		toOne.convertedZeroToOne.AddPersistentListener(toSize, "ConvertToMyRange");
+		ar.aspectRatio.AddPersistentListener(both, "ConvertToZeroToOne");
 		ChangeScene scan = Add<ChangeScene>(Btn("Scan", home.transform, null, null).gameObject);
 		scan.sceneName = "Scan";
 		scan.loadingScreen = Label("Loading Scan", canvas, "Loading...").gameObject;
@@ -434,6 +458,12 @@ static class Scenes
 
 		// Help
 		ShowUI help = Panel("Help & Legal", canvas, MenuState.HelpLegal);
+		Add<AlertTextTest>(help.gameObject).downloadedString = "_English_Begin_Hello\nhttps://www.example.com_English_End__French_Begin_Bonjour\nhttps://www.example.com/fr_French_End_";
+		Add<PlayMusic>(help.gameObject).AS = Add<AudioSource>(help.gameObject);
+		Btn("Music", help.transform, help.GetComponent<PlayMusic>(), "Play", "theme");
+		Btn("Pause Music", help.transform, help.GetComponent<PlayMusic>(), "Pause");
+		Btn("Resume Music", help.transform, help.GetComponent<PlayMusic>(), "Resume");
+		Btn("Stop Music", help.transform, help.GetComponent<PlayMusic>(), "Stop");
 		CTR_HelpMenu ctr = Add<CTR_HelpMenu>(help.gameObject);
 		OpenLink link = Add<OpenLink>(help.gameObject);
 		foreach ((string label, string url) in new[] { ("Privacy Policy", "https://www.example.com/privacy"), ("Terms of Use", "https://www.example.com/terms"), ("Support", "https://www.example.com/support") })

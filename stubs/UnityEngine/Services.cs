@@ -319,7 +319,8 @@ namespace UnityEngine
 		}
 
 		internal void WaitDone() { task.Wait(); }
-		public bool isDone { get { return task.IsCompleted; } }
+		// A frame lasts FrameTime here too, so a poll waits that long for the fetch before saying it is not done.
+		public bool isDone { get { return task.Wait(TimeSpan.FromSeconds(StandIn.FrameTime)); } }
 		public float progress { get { return isDone ? 1f : 0f; } }
 		public byte[] bytes { get { WaitDone(); return task.Result.Item1; } }
 		public string text { get { return Encoding.UTF8.GetString(bytes); } }
