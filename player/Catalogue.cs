@@ -34,7 +34,7 @@ static class Catalogue
 			new Badge { id = "2", Name = "Wisher", Description = "Add 1 pack to your wish list", badgeType = BadgeType.Wishlist, amount = 1, series = Series.None },
 			new Badge { id = "3", Name = "Scanner", Description = "Scan 1 pack", badgeType = BadgeType.Scan, amount = 1, series = Series.None },
 			new Badge { id = "4", Name = "Video Fan", Description = "Watch 1 video", badgeType = BadgeType.WatchVideo, additionalInfo = "Trailer", series = Series.None },
-			new Badge { id = "5", Name = "Simpsons Fan", Description = "Collect every The Simpsons pack", badgeType = BadgeType.FanOfSeries, series = Series.TheSimpsons },
+			new Badge { id = "5", Name = "Simpsons Fan", Description = "Add a Simpsons pack", badgeType = BadgeType.FanOfSeries, series = Series.TheSimpsons },
 			new Badge { id = "6", Name = "Push Fan", Description = "Turn on push notifications", badgeType = BadgeType.PushNotification, series = Series.None },
 			new Badge { id = "7", Name = "Sharer", Description = "Share your collection", badgeType = BadgeType.Share, additionalInfo = "Pack", series = Series.None },
 			new Badge { id = "8", Name = "Pack Viewer", Description = "View a pack", badgeType = BadgeType.ViewPack, series = Series.None, bGoldLock = true },

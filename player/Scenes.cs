@@ -28,16 +28,17 @@ static class Scenes
 		blank = Resources.Load<Sprite>("UI/blank");
 
 		Transform canvas = UI("Canvas", root.transform).transform;
-		GameObject badges = Obj("BadgeManager", null);
-		badges.SetActive(false);
+		// The badge manager belongs to scene 0 and is kept when the scanner loads.
+		GameObject badges = null;
+		if (name == "UI") badges = Badges();
 		GameObject retail = Obj("RetailerBuild", null);
 		retail.SetActive(false);
-		Managers(root.transform, canvas, badges, retail);
+		Managers(root.transform, canvas, retail);
 		if (name == "Scan") Scan(root.transform, canvas);
 		else Menus(canvas);
 		Overlays(canvas);
 
-		badges.SetActive(true);
+		if (badges != null) badges.SetActive(true);
 		retail.SetActive(true);
 		root.SetActive(true);
 		// The stand-in service answers for the account service: its URLs point here once SOAP has woken.
@@ -174,7 +175,26 @@ static class Scenes
 
 	// ---- managers, in both scenes ----
 
-	static void Managers(Transform root, Transform canvas, GameObject badges, GameObject retail)
+	static GameObject Badges()
+	{
+		GameObject badges = Obj("BadgeManager", null);
+		badges.SetActive(false);
+		bm = Add<BadgeManager>(badges);
+		bm.badges = Catalogue.Badges();
+		GameObject banner = UI("Badge Banner", UI("Banner Canvas", badges.transform).transform, 800, 120);
+		BadgeNotification bn = Add<BadgeNotification>(banner);
+		bn.badgeName = Label("Badge Name", banner.transform);
+		bn.badgeImage = Picture("Badge Image", banner.transform);
+		bn.myRect = banner.GetComponent<RectTransform>();
+		bn.startPosition = new Vector2(0, 700);
+		bn.endPosition = new Vector2(0, 400);
+		bn.myRect.anchoredPosition = bn.startPosition;
+		bn.animCurve = AnimationCurve.Linear(0, 0, 1, 1);
+		bm.notificationBanner = bn;
+		return badges;
+	}
+
+	static void Managers(Transform root, Transform canvas, GameObject retail)
 	{
 		GameObject go = managers = Obj("Managers", root);
 		Add<MenuStates>(go);
@@ -222,19 +242,6 @@ static class Scenes
 		anim.AddClip(Clip(0.2f, "ExecuteLoad"), "CameraDistort in");
 		anim.AddClip(Clip(0.2f), "CameraDistort out");
 		anim.AddClip(Clip(0.4f, "ExecuteLoad"), "CameraDistort full");
-
-		bm = Add<BadgeManager>(badges);
-		bm.badges = Catalogue.Badges();
-		GameObject banner = UI("Badge Banner", UI("Banner Canvas", badges.transform).transform, 800, 120);
-		BadgeNotification bn = Add<BadgeNotification>(banner);
-		bn.badgeName = Label("Badge Name", banner.transform);
-		bn.badgeImage = Picture("Badge Image", banner.transform);
-		bn.myRect = banner.GetComponent<RectTransform>();
-		bn.startPosition = new Vector2(0, 700);
-		bn.endPosition = new Vector2(0, 400);
-		bn.myRect.anchoredPosition = bn.startPosition;
-		bn.animCurve = AnimationCurve.Linear(0, 0, 1, 1);
-		bm.notificationBanner = bn;
 
 		Add<RetailerBuild>(retail).bRetailerBuild = StandIn.Setting("retailer", "false") == "true";
 
