@@ -10,8 +10,7 @@ public class UIImageFlip : MonoBehaviour
     float fTimer;
     public bool bOff;
 
-    // Use this for initialization
-    void Start()
+    void OnEnable()
     {
         UISwipe.UIS.dOnDrag += Drag;
         UISwipe.UIS.dOnDragBegin += DragBegin;
@@ -20,7 +19,6 @@ public class UIImageFlip : MonoBehaviour
 
     void OnDisable()
     {
-        // Pairs with Start rather than OnEnable, so re-enabling does not re-subscribe.
         UISwipe.UIS.dOnDrag -= Drag;
         UISwipe.UIS.dOnDragBegin -= DragBegin;
         UISwipe.UIS.dOnDragEnd -= DragEnd;
