@@ -113,6 +113,14 @@ public class AccountShareTests
 		Harness.Run("tap Confirm", "toggle Terms", "tap Create Account", "wait 2");
 		Assert.Equal("fr", Account("amie@example.com").Language);
 		Assert.Equal("fr", Account("amie@example.com").OptInLanguage);
+
+		// Table rows by key and by Translation number follow the language; a key not in the table shows as given.
+		Harness.Run("tap Packs", "tap Fun Packs");
+		Assert.Contains("\"Les Simpson Héros\"", Harness.Screen());
+		Harness.Run("tap Bart Simpson");
+		screen = Harness.Screen();
+		Assert.Contains("AJOUTER À LA COLLECTION", screen);
+		Assert.Contains("\"Skateboard\"", screen);
 	}
 
 	// ---- the rules underneath ----
