@@ -84,7 +84,9 @@ public class AccountShareTests
 		Harness.Run(Join1("ado@example.com", "brick42", Birthday(14)));
 		Assert.Contains("Sorry, you are not old enough to create an account.", Harness.Screen());
 
+		// The US poster button keeps its date check: the date has passed, so it stays hidden.
 		Harness.Boot();
+		Assert.DoesNotContain("[Poster]", Harness.Screen());
 		Harness.Run("tap Join");
 		Assert.Contains("Country: [United States v]", Harness.Screen());
 		Assert.Contains("Emails: [x]", Harness.Screen());

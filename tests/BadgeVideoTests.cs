@@ -196,6 +196,12 @@ public class BadgeVideoTests
 		Assert.Contains("movie: https://videos.example/shaggy.mp4", Harness.Run("tap Character 2"));
 		Assert.Contains("analytics: video_viewed_Shaggy {}", StandIn.Records);
 
+		// A story pack offers its first two figures.
+		Harness.Boot();
+		Harness.Run("tap Packs", "tap Story Packs", "tap Doc Brown", "tap Watch Video");
+		Assert.Equal(MenuState.VideoChooseCharacter, MenuStates.MS.currentState);
+		Assert.Contains("movie: https://videos.example/doc.mp4", Harness.Run("tap Character 1"));
+
 		Harness.Boot();
 		Harness.Run("tap Packs", "tap Starter Pack", "tap Watch Video");
 		Assert.Contains("Character 3: [Character 3]", Harness.Screen());

@@ -83,6 +83,18 @@ public class ScanSceneTests
 	}
 
 	[Fact]
+	public void MyLoadHandlersOpenThePackWithoutTheStateCheck()
+	{
+		Scanner();
+		Harness.Run("see ScanMenu");
+		Assert.Equal(MenuState.EventMenu, MenuStates.MS.currentState);
+		new GameObject("Loader").AddComponent<MyLoad>().dataName = "Dimensions";
+		Harness.Run("wait 1", "see Homer_Simpson-top");
+		Assert.Equal(MenuState.Packs, MenuStates.MS.currentState);
+		Assert.Equal("Homer Simpson", ScanResults_Scan.SRS.myPack.CharacterName);
+	}
+
+	[Fact]
 	public void MissingDataSetLoadsNothing()
 	{
 		Scanner();
