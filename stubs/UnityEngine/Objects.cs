@@ -51,14 +51,6 @@ namespace UnityEngine
 			return clone;
 		}
 
-		public static T Instantiate<T>(T original) where T : Object
-		{
-			if (original is GameObject go) return Cloner.Clone(go) as T;
-			Component c = original as Component;
-			GameObject copy = Cloner.Clone(c.gameObject);
-			return copy.components[c.gameObject.components.IndexOf(c)] as T;
-		}
-
 		public static T FindObjectOfType<T>() where T : Object
 		{
 			foreach (GameObject go in StandIn.AllObjects(false))
@@ -73,8 +65,6 @@ namespace UnityEngine
 		internal List<Component> components = new List<Component>();
 		internal bool bDontDestroy;
 		bool bActive = true;
-
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name)
 		{
@@ -154,8 +144,6 @@ namespace UnityEngine
 			return Subtree().Where(g => includeInactive || g.activeInHierarchy)
 				.SelectMany(g => g.components).Where(c => !c.destroyed).OfType<T>().ToArray();
 		}
-
-		public void SendMessage(string method, object arg = null) { StandIn.SendMessage(this, method, arg); }
 
 		public static GameObject Find(string name)
 		{
@@ -260,11 +248,6 @@ namespace UnityEngine
 		public void Invoke(string method, float delay)
 		{
 			StandIn.invokes.Add(new Invocation { target = this, method = method, time = Time.time + delay });
-		}
-
-		public void InvokeRepeating(string method, float delay, float rate)
-		{
-			StandIn.invokes.Add(new Invocation { target = this, method = method, time = Time.time + delay, repeat = rate });
 		}
 
 		public void CancelInvoke(string method)

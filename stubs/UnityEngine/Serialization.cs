@@ -140,8 +140,6 @@ namespace UnityEngine
 			Serialization.FillDefaults(boxed);
 			return (T)boxed;
 		}
-
-		public static string ToJson(object o) { return JsonSerializer.Serialize(o, o.GetType(), options); }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]

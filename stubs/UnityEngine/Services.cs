@@ -61,7 +61,6 @@ namespace UnityEngine
 	{
 		public static bool isDebugBuild { get { return StandIn.Setting("debug", "false") == "true"; } }
 		public static void Log(object message) { StandIn.Log(message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { StandIn.Log("Warning: " + message); }
 		public static void LogError(object message) { StandIn.Output.WriteLine("Error: " + message); }
 		public static void LogException(Exception e) { StandIn.Output.WriteLine("Exception: " + e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n').FirstOrDefault()?.Trim()); }
 	}
@@ -144,7 +143,6 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Prefs[key] = value.ToString(); Save(); }
 		public static string GetString(string key, string fallback = "") { return Prefs.TryGetValue(key, out string v) ? v : fallback; }
 		public static void SetString(string key, string value) { Prefs[key] = value; Save(); }
-		public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
 		public static void DeleteAll() { Prefs.Clear(); Save(); }
 	}
 

@@ -123,11 +123,6 @@ namespace UnityEngine
 			{
 				if (!invokes.Remove(inv)) continue;
 				if (inv.target == null) continue;
-				if (inv.repeat > 0)
-				{
-					inv.time += inv.repeat;
-					invokes.Add(inv);
-				}
 				inv.target.Message(inv.method);
 			}
 		}
@@ -204,7 +199,6 @@ namespace UnityEngine
 		public MonoBehaviour target;
 		public string method;
 		public float time;
-		public float repeat;
 		public int order = counter++;
 	}
 
