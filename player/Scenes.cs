@@ -3,7 +3,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.UI;
 using TMPro;
 using Vuforia;
@@ -501,7 +500,6 @@ static class Scenes
 		dpBrands.S = sseries;
 		dpBrands.tPackTypeNameTMP = Title("Title", brands.transform);
 		Add<SeriesTitleAdjust>(dpBrands.tPackTypeNameTMP.gameObject).myRect = dpBrands.tPackTypeNameTMP.GetComponent<RectTransform>();
-		dpBrands.bDontClearObjects = false;
 		dpBrands.PS.bDontResetPageIndex = true;
 
 		// Sub-view: a type's or a brand's packs
@@ -670,7 +668,6 @@ static class Scenes
 		foreach (string s in new[] { "BackToTheFuture", "DCComics", "Ghostbusters", "ScoobyDoo", "TheSimpsons" })
 			Btn(s, filter.goMenu.transform, filter, "SetSeriesToShow", s);
 		filter.goMenu.SetActive(false);
-		filter.displayProduct = null;
 		dp.showAllMenu = filter;
 	}
 
