@@ -32,6 +32,8 @@ static class Scenes
 		if (name == "UI") badges = Badges();
 		GameObject retail = Obj("RetailerBuild", null);
 		retail.SetActive(false);
+		// The account, like the retailer flag, is kept across scene loads.
+		Add<WBIDManager>(Obj("WBIDManager", null));
 		Managers(root.transform, canvas, retail);
 		if (name == "Scan") Scan(root.transform, canvas);
 		else Menus(canvas);
@@ -224,7 +226,6 @@ static class Scenes
 		Add<BackButtonNavigation>(go);
 		Add<WaveManager>(go).iReleasedWave = Catalogue.ReleasedWave;
 		Add<ServerData>(go);
-		Add<WBIDManager>(go);
 		Add<CheckAge>(go);
 		Add<CheckPassword>(go);
 		Add<CheckTime>(go);
@@ -385,6 +386,17 @@ static class Scenes
 		f.packOnScreen = Add<RendererOnScreen>(onScreen);
 	}
 
+	/// <summary>The pack page's header, which PackNavigation writes.</summary>
+	static GameObject Header(Transform parent)
+	{
+		GameObject header = UI("Header", parent);
+		pn.tName = Label("Header Type", header.transform);
+		pn.tNumber = Label("Header Number", header.transform);
+		pn.logoImage = Picture("Header Logo", header.transform);
+		pn.PO = Add<PackObject>(header);
+		return header;
+	}
+
 	// ---- scene 0: the menu app ----
 
 	static void Menus(Transform canvas)
@@ -523,11 +535,7 @@ static class Scenes
 		dpPack.tPackTypeNameTMP = Title("Title", packs.transform);
 		Translations(dpPack);
 		Add<UISwipe>(packs.gameObject).pageTurnDist = 200;
-		GameObject header = UI("Header", packs.transform);
-		pn.tName = Label("Header Type", header.transform);
-		pn.tNumber = Label("Header Number", header.transform);
-		pn.logoImage = Picture("Header Logo", header.transform);
-		pn.PO = Add<PackObject>(header);
+		GameObject header = Header(packs.transform);
 		Add<UIImageFlip>(pn.logoImage.gameObject).returnSpeed = 2;
 		GameObject swipeImage = UI("Swipe Figure", header.transform, 200, 200);
 		UICharacterSwipeMovement csm = Add<UICharacterSwipeMovement>(swipeImage);
@@ -770,6 +778,7 @@ static class Scenes
 		srs.packInfo = PackPage<PackAllFigures>(pack.transform, "Pack Info");
 		srs.packInfoStarter = root.GetComponentInChildren<PackAllFiguresShare>(true);
 		srs.goPackInfo = pack.gameObject;
+		Header(pack.transform);
 		Btn("Scan Again", pack.transform, srs, "Reset");
 
 		ShowUI events = Panel("Event Menu", canvas, MenuState.EventMenu);

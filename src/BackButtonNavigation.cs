@@ -110,8 +110,8 @@ public class BackButtonNavigation : MonoBehaviour {
         else if (ms.currentState == MenuState.ScreenShot)
         {
             print("Packs");
-            // Tells later code not to rebuild the state being returned to.
-            bDontReloadState = true;
+            // Tells the pack page not to rebuild when it is the state being returned to.
+            bDontReloadState = !bStarter;
             //can come from packs_view or packs_starter
             if (!bStarter)
                 ms.ChangeState((int)MenuState.Packs);
@@ -122,7 +122,7 @@ public class BackButtonNavigation : MonoBehaviour {
         else if (ms.currentState == MenuState.VideoChooseCharacter)
         {
             print("Packs");
-            bDontReloadState = true;
+            bDontReloadState = !bStarter;
             //can come from packs_view or packs_starter
             if (!bStarter)
             {
@@ -146,7 +146,7 @@ public class BackButtonNavigation : MonoBehaviour {
         else if (ms.currentState == MenuState.LoadingVideo)
         {
             print("LoadingVideo");
-            bDontReloadState = true;
+            bDontReloadState = LeavingApp.LA.menuToReturnTo == MenuState.Packs;
             print("menu to return to =  " + LeavingApp.LA.menuToReturnTo.ToString());
             ms.ChangeState((int)LeavingApp.LA.menuToReturnTo);
             // Cleared so a later back does not reuse the stored menu.

@@ -263,7 +263,7 @@ public class PackNavigation : MonoBehaviour
 	{
 		PageScroll.SetItemNumber(myPack.Number);
 		currentSeriesType = myPack.series;
-		currentPack = myPack;
+		SetCurrentPack(myPack);
 
 		bSeries = true;
 		bPack = false;

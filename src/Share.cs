@@ -89,15 +89,15 @@ public class Share : MonoBehaviour
 			switchButtonText.text = "Show Wishlist";
 			titleText.text = "MY COLLECTION";
 			// sBackgrounds needs at least two entries: index 0 for the wish list and 1 for the
-			// collection here.
-			backgroundImage.sprite = sBackgrounds[0];
+			// collection.
+			backgroundImage.sprite = sBackgrounds[1];
 			currentScene = "MY COLLECTION";
 			break;
 
 		case "MY COLLECTION":
 			switchButtonText.text = "Show Collection";
 			titleText.text = "MY WISH LIST";
-			backgroundImage.sprite = sBackgrounds[1];
+			backgroundImage.sprite = sBackgrounds[0];
 			currentScene = "MY WISH LIST";
 			break;
 		}

@@ -12,8 +12,19 @@ public class WBIDManager : MonoBehaviour
 	public bool b13YearsOld;
 	public string WBIDAccountNumber;
 
+	/// <summary>
+	/// The first instance survives scene loads; any later instance destroys itself.
+	/// </summary>
 	void Awake()
 	{
-		WB = this;
+		DontDestroyOnLoad(this);
+
+		if(WB == null)
+			WB = this;
+
+		if(WB != null && WB != this)
+		{
+			Destroy(gameObject);
+		}
 	}
 }

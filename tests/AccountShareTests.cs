@@ -218,8 +218,9 @@ public class AccountShareTests
 		Assert.Contains("Share Title: \"MY COLLECTION\"", Harness.Screen());
 		Assert.True(inList("71211"));
 		Assert.False(inList("71201"));
-		Harness.Run("tap Switch");
-		Assert.Contains("Share Title: \"MY WISH LIST\"", Harness.Screen());
+		string screen = Harness.Run("tap Switch", "show");
+		Assert.Contains("Share Title: \"MY WISH LIST\"", screen);
+		Assert.Contains("Share Background: [image wishlist background]", screen);
 		Assert.False(inList("71211"));
 		Harness.Run("tap Share Screen");
 		Assert.Contains(StandIn.Records, r => r.EndsWith("myImage.png Help expand my LEGO Dimensions collection!"));

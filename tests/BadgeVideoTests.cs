@@ -44,6 +44,7 @@ public class BadgeVideoTests
 		Assert.Contains("movie: https://videos.example/howto_en.mp4", StandIn.Records);
 		Assert.True(Badge("Video Fan").bCompleted);
 		Assert.Contains("state: Videos", Harness.Run("back", "state"));
+		Assert.Contains("Pack Tile: [The Simpsons Fun]", Harness.Run("tap Packs", "tap Fun Packs", "show"));
 	}
 
 	[Fact]

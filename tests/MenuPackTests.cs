@@ -84,6 +84,7 @@ public class MenuPackTests
 		Assert.Equal(MenuState.Packs, MenuStates.MS.currentState);
 		Assert.Contains("Pack Type: \"TEAM PACK\"", page);
 		Assert.Contains("Pack Number: \"71206\"", page);
+		Assert.Contains("Header Number: \"71206\"", page);
 		Assert.Contains("Description: \"Scooby-Doo-Paket\"", page);
 		Assert.Contains("Figure Name 4.1: \"Mystery Machine\"", page);
 		Assert.Contains("Figure Name 4.4: \"Snack\"", page);

@@ -138,10 +138,11 @@ public class ScanSceneTests
 	}
 
 	[Fact]
-	public void SceneChangesKeepOneBadgeManagerTheEarnedBadgesAndTheRetailerFlag()
+	public void SceneChangesKeepOneBadgeManagerTheEarnedBadgesTheAccountAndTheRetailerFlag()
 	{
 		Harness.Boot("--retailer");
 		Harness.Run("tap Push Notifications");
+		WBIDManager.WB.bLoggedIn = true;
 		foreach ((string tap, string scene) in new[] { ("tap Scan", "Scan"), ("tap Home", "UI") })
 		{
 			Assert.Contains("» scene loaded: " + scene, Harness.Run(tap, "wait 1"));
@@ -150,6 +151,7 @@ public class ScanSceneTests
 			Assert.True(BadgeManager.BM.badges.First(b => b.Name == "Push Fan").bCompleted);
 			Assert.Single(StandIn.AllObjects(true), g => g.GetComponent<RetailerBuild>() != null);
 			Assert.True(RetailerBuild.RB.bRetailerBuild);
+			Assert.True(WBIDManager.WB.bLoggedIn);
 		}
 		Assert.Contains("== Home ==", Harness.Screen());
 	}
