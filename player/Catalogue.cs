@@ -36,7 +36,7 @@ static class Catalogue
 			new Badge { id = "4", Name = "Video Fan", Description = "Watch 1 video", badgeType = BadgeType.WatchVideo, additionalInfo = "Trailer", series = Series.None },
 			new Badge { id = "5", Name = "Simpsons Fan", Description = "Add a Simpsons pack", badgeType = BadgeType.FanOfSeries, series = Series.TheSimpsons },
 			new Badge { id = "6", Name = "Push Fan", Description = "Turn on push notifications", badgeType = BadgeType.PushNotification, series = Series.None },
-			new Badge { id = "7", Name = "Sharer", Description = "Share your collection", badgeType = BadgeType.Share, additionalInfo = "Pack", series = Series.None },
+			new Badge { id = "7", Name = "Sharer", Description = "Share a pack", badgeType = BadgeType.Share, additionalInfo = "Pack", series = Series.None },
 			new Badge { id = "8", Name = "Pack Viewer", Description = "View a pack", badgeType = BadgeType.ViewPack, series = Series.None, bGoldLock = true },
 			new Badge { id = "9", Name = "Completionist", Description = "Earn every badge", badgeType = BadgeType.Complete, series = Series.None, bGoldLock = true },
 		};

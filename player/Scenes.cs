@@ -223,7 +223,7 @@ static class Scenes
 		vm.videos = Catalogue.Videos();
 		vm.link = "https://videos.example/";
 		Add<YoutubeVideo_Old>(go);
-		Add<BackButtonNavigation>(go);
+		BackButtonNavigation bbn = Add<BackButtonNavigation>(go);
 		Add<WaveManager>(go).iReleasedWave = Catalogue.ReleasedWave;
 		Add<ServerData>(go);
 		Add<CheckAge>(go);
@@ -251,7 +251,6 @@ static class Scenes
 		lm.locationText = Label("Location Text", location.transform);
 		Button uk = Btn("UK Toggle", location.transform, lm, "ToggleUK");
 		Add<DebugObject>(uk.gameObject);
-		uk.gameObject.SetActive(false);
 		lm.goInsideUK = uk.gameObject;
 		lm.buttonText = uk.GetComponentInChildren<Text>(true);
 
@@ -328,7 +327,9 @@ static class Scenes
 		}
 
 		ShowUI starter = Panel("Starter Pack", canvas, MenuState.Packs_Starter);
-		PackPage<PackAllFiguresShare>(starter.transform, "Starter Pack Figures").characterName = "Batman";
+		PackAllFiguresShare starterPage = PackPage<PackAllFiguresShare>(starter.transform, "Starter Pack Figures");
+		starterPage.characterName = "Batman";
+		starterPage.goWhereToBuyButton.GetComponent<Button>().onClick.AddPersistentListener(bbn, "SetStarter");
 		pn.goStarterPack = starter.gameObject;
 	}
 
@@ -495,6 +496,7 @@ static class Scenes
 		foreach ((string label, int type) in new[] { ("Starter Pack", 0), ("Fun Packs", 1), ("Team Packs", 2), ("Level Packs", 3), ("Story Packs", 4) })
 		{
 			Button b = Btn(label, types.transform, pn, "SetPackType", type);
+			Add<TranslateText>(b.GetComponentInChildren<Text>(true).gameObject);
 			if (type != 0) b.onClick.AddPersistentListener(fx, "ChangeStates", 10);
 		}
 
@@ -532,6 +534,9 @@ static class Scenes
 		SpawnFullScreenProduct sfull;
 		dpPack.PS = Pager(packs.transform, pageTile, 1, 1, out sfull, out dpPack.PV);
 		dpPack.S = sfull;
+		// The arrows step the pack as the swipe does.
+		dpPack.PS.goLeftButton.GetComponent<Button>().onClick.AddPersistentListener(pn, "SetCurrentPackByArrows", -1);
+		dpPack.PS.goRightButton.GetComponent<Button>().onClick.AddPersistentListener(pn, "SetCurrentPackByArrows", 1);
 		dpPack.tPackTypeNameTMP = Title("Title", packs.transform);
 		Translations(dpPack);
 		Add<UISwipe>(packs.gameObject).pageTurnDist = 200;
@@ -650,6 +655,7 @@ static class Scenes
 		Button shareButton = Btn("Share", panel.transform, share, "OpenShareMyMenu");
 		ShowUI shareUI = Add<ShowUI>(shareButton.gameObject);
 		shareUI.myStates = new[] { MenuState.MyCollection, MenuState.WishList };
+		shareUI.currentState = UIState.Off;
 		GameObject content = UI("Content", panel.transform);
 		ShowUI contentUI = Add<ShowUI>(content);
 		contentUI.myStates = new[] { state };
@@ -718,8 +724,8 @@ static class Scenes
 
 		Transform confirm = UI("Confirm Email", account.transform).transform;
 		Confirm cf = Add<Confirm>(confirm.gameObject);
-		cf.email = Add<InputField>(UI("Confirm Email Field", confirm));
-		cf.password = Add<InputField>(UI("Confirm Password Field", confirm));
+		cf.email = Field("Confirm Email Field", confirm, ca, "CheckEmail");
+		cf.password = Field("Confirm Password Field", confirm, ca, "SetPassword");
 		Btn("Confirm", confirm, ca, "SecondCheck");
 		Btn("Edit", confirm, windows, "OpenWindow", "Join 1");
 
@@ -732,7 +738,7 @@ static class Scenes
 		Btn("OK", error, ge, "ReturnToLastWindow");
 
 		Transform error13 = UI("Error 13", account.transform).transform;
-		Label("Too Young", error13, "Sorry, you are not old enough to create an account.");
+		Add<TranslateText>(Label("Too Young", error13, "Sorry, you are not old enough").gameObject);
 		Btn("OK", error13, fx, "ChangeStates", 0);
 
 		foreach (Transform w in account.transform)
@@ -752,7 +758,7 @@ static class Scenes
 	{
 		GameObject arCamera = Obj("ARCamera", root);
 		Add<VuforiaBehaviour>(arCamera);
-		Add<MyLoad_Scan>(arCamera).dataName = "Dimensions";
+		Add<MyLoad_Scan>(arCamera).dataName = "Packs";
 
 		ShowUI scan = Panel("Scanner", canvas, MenuState.Scan);
 		GameObject results = Obj("Scan Results", root);
@@ -777,6 +783,7 @@ static class Scenes
 		ShowUI pack = Panel("Scanned Pack", canvas, MenuState.Packs);
 		srs.packInfo = PackPage<PackAllFigures>(pack.transform, "Pack Info");
 		srs.packInfoStarter = root.GetComponentInChildren<PackAllFiguresShare>(true);
+		Btn("Scan Again", srs.packInfoStarter.transform.parent, srs, "Reset");
 		srs.goPackInfo = pack.gameObject;
 		Header(pack.transform);
 		Btn("Scan Again", pack.transform, srs, "Reset");
@@ -831,14 +838,15 @@ static class Scenes
 		GameObject gate = UI("Age Gate", canvas);
 		DropDownMenu ddm = Add<DropDownMenu>(gate);
 		ddm.goGate = UI("Gate", gate.transform);
-		Label("Question", ddm.goGate.transform, "How old are you?");
+		Add<TranslateText>(Label("Question", ddm.goGate.transform, "How old are you?").gameObject);
 		ddm.tAge = Label("Age", ddm.goGate.transform, "--");
 		Btn("Choose Age", ddm.goGate.transform, ddm, "MenuToggle");
 		ddm.goMenu = UI("Ages", ddm.goGate.transform);
 		for (int age = 5; age <= 18; age++) Btn("Age " + age, ddm.goMenu.transform, ddm, "ChangeAge", age);
 		ddm.goMenu.SetActive(false);
-		Btn("Submit", ddm.goGate.transform, ddm, "Submit");
-		ddm.goDenied = Label("Denied", gate.transform, "Sorry, ask a parent before leaving the app.").gameObject;
+		Add<TranslateText>(Btn("Submit", ddm.goGate.transform, ddm, "Submit").GetComponentInChildren<Text>(true).gameObject);
+		ddm.goDenied = Label("Denied", gate.transform, "Ask a parent before leaving the app").gameObject;
+		Add<TranslateText>(ddm.goDenied);
 		Btn("Close Gate", gate.transform, gate, "SetActive", false);
 		gate.SetActive(false);
 		canvas.root.GetComponentInChildren<LeavingApp>(true).goAgeGate = gate;

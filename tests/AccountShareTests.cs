@@ -82,7 +82,7 @@ public class AccountShareTests
 		Assert.Contains("Country: [France v]", screen);
 		Assert.Contains("Emails: [ ]", screen);
 		Harness.Run(Join1("ado@example.com", "brick42", Birthday(14)));
-		Assert.Contains("Sorry, you are not old enough to create an account.", Harness.Screen());
+		Assert.Contains("Too Young: \"Sorry, you are not old enough\"", Harness.Screen());
 
 		// The US poster button keeps its date check: the date has passed, so it stays hidden.
 		Harness.Boot();
@@ -117,12 +117,14 @@ public class AccountShareTests
 		Assert.Equal("fr", Account("amie@example.com").OptInLanguage);
 
 		// Table rows by key and by Translation number follow the language; a key not in the table shows as given.
-		Harness.Run("tap Packs", "tap Fun Packs");
+		Assert.Contains("Fun Packs: [Packs Héros]", Harness.Run("tap Packs", "show"));
+		Harness.Run("tap Fun Packs");
 		Assert.Contains("\"Les Simpson Héros\"", Harness.Screen());
 		Harness.Run("tap Bart Simpson");
 		screen = Harness.Screen();
 		Assert.Contains("AJOUTER À LA COLLECTION", screen);
 		Assert.Contains("\"Skateboard\"", screen);
+		Assert.Contains("Question: \"Quel âge as-tu ?\"", Harness.Run("tap Help", "tap Privacy Policy", "show"));
 	}
 
 	// ---- the rules underneath ----
@@ -139,6 +141,10 @@ public class AccountShareTests
 			Harness.Run("tap OK");
 			Assert.Contains("Next: [Next]", Harness.Screen());
 		}
+		// Confirm Email checks again what is typed there.
+		Harness.Run(Join1("fan@example.com", "brick42", "2000-01-02"));
+		Harness.Run("type Confirm Password Field ab1", "tap Confirm");
+		Assert.Contains("Errors: \"- Passwords need to be 6 or more characters | \"", Harness.Screen());
 	}
 
 	[Fact]
@@ -198,10 +204,10 @@ public class AccountShareTests
 	{
 		Harness.Boot();
 		Harness.Run("tap Help", "tap Privacy Policy", "tap Choose Age", "tap Age 12", "tap Submit");
-		Assert.Contains("Sorry, ask a parent before leaving the app.", Harness.Screen());
+		Assert.Contains("Denied: \"Ask a parent before leaving the app\"", Harness.Screen());
 		Harness.Run("tap Close Gate", "tap Terms of Use");
 		string screen = Harness.Screen();
-		Assert.Contains("Sorry, ask a parent before leaving the app.", screen);
+		Assert.Contains("Denied: \"Ask a parent before leaving the app\"", screen);
 		Assert.DoesNotContain("How old are you?", screen);
 		Assert.DoesNotContain(StandIn.Records, r => r.StartsWith("open URL"));
 	}

@@ -130,6 +130,7 @@ public class MenuPackTests
 	[InlineData("tap Packs|tap Fun Packs|tap Bart Simpson|tap Where to Buy|back", MenuState.Packs)]
 	[InlineData("tap Packs|tap Fun Packs|tap Bart Simpson|tap Gallery|back", MenuState.Packs)]
 	[InlineData("tap Packs|tap Starter Pack|tap Gallery|back", MenuState.Packs_Starter)]
+	[InlineData("tap Packs|tap Starter Pack|tap Where to Buy|back", MenuState.Packs_Starter)]
 	[InlineData("tap Packs|tap Team Packs|tap Scooby-Doo|tap Watch Video|back", MenuState.Packs)]
 	[InlineData("tap Packs|tap Fun Packs|tap Slimer|tap Coming Soon|back", MenuState.Packs)]
 	public void BackReturnsToTheScreenItLists(string commands, MenuState expected)
@@ -147,15 +148,15 @@ public class MenuPackTests
 		PageScroll scroll = Harness.Get<UISwipe>().GetComponentInChildren<PageScroll>();
 		Assert.Equal(1, scroll.pageIndex);
 
-		Harness.Run("swipe left", "tap >");
-		Assert.Equal("71211", PackNavigation.PN.currentPack.Number);
-		Assert.Equal(1, scroll.pageIndex);
-
-		string screen = Harness.Run("swipe right", "swipe right", "tap <", "show");
+		string screen = Harness.Run("tap <", "tap <", "show");
 		Assert.Equal("71202", PackNavigation.PN.currentPack.Number);
 		Assert.Equal(0, scroll.pageIndex);
 		Assert.Contains("Header Number: \"71202\"", screen);
 		Assert.Contains("Pack Number: \"71202\"", screen);
+
+		Harness.Run("swipe left", "swipe left", "tap >");
+		Assert.Equal("71211", PackNavigation.PN.currentPack.Number);
+		Assert.Equal(1, scroll.pageIndex);
 	}
 
 	[Fact]
@@ -198,8 +199,12 @@ public class MenuPackTests
 		Assert.Contains("Empty: \"Your wish list is empty.", empty);
 		Assert.DoesNotContain("[Share]", empty);
 
-		Harness.Run("tap Home", "tap Packs", "tap Fun Packs", "tap Bart Simpson", "tap Add to Collection", "tap Remove from Collection");
+		Harness.Run("tap Home", "tap Packs", "tap Fun Packs", "tap Bart Simpson", "tap Add to Collection");
+		Assert.Contains("Share: [Share]", Harness.Run("tap My Collection", "show"));
+		Harness.Run("tap The Simpsons Fun", "tap Remove from Collection");
 		Assert.Empty(ProductManager.PM.GetMyCollection());
-		Assert.Contains("Empty: \"Your collection is empty.", Harness.Run("tap Home", "tap My Collection", "show"));
+		empty = Harness.Run("tap Home", "tap My Collection", "show");
+		Assert.Contains("Empty: \"Your collection is empty.", empty);
+		Assert.DoesNotContain("[Share]", empty);
 	}
 }

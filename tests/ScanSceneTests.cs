@@ -19,7 +19,7 @@ public class ScanSceneTests
 	{
 		string loading = Scanner();
 		Assert.Contains("» scene loaded: Scan", loading);
-		Assert.Contains("» AR data set Dimensions: loaded 8 targets", loading);
+		Assert.Contains("» AR data set Packs: loaded 8 targets", loading);
 		Assert.Contains("Point the camera at a pack", Harness.Screen());
 
 		string seen = Harness.Run("see Marty_McFly-bottom");
@@ -39,6 +39,8 @@ public class ScanSceneTests
 		Assert.Equal(MenuState.Packs_Starter, MenuStates.MS.currentState);
 		Assert.Contains("STARTER PACK", Harness.Screen());
 		Assert.Equal(2, BadgeManager.BM.scanAmount);
+		Harness.Run("tap Scan Again");
+		Assert.Equal(MenuState.Scan, MenuStates.MS.currentState);
 	}
 
 	[Fact]
@@ -88,7 +90,7 @@ public class ScanSceneTests
 		Scanner();
 		Harness.Run("see ScanMenu");
 		Assert.Equal(MenuState.EventMenu, MenuStates.MS.currentState);
-		new GameObject("Loader").AddComponent<MyLoad>().dataName = "Dimensions";
+		new GameObject("Loader").AddComponent<MyLoad>().dataName = "Packs";
 		Harness.Run("wait 1", "see Homer_Simpson-top");
 		Assert.Equal(MenuState.Packs, MenuStates.MS.currentState);
 		Assert.Equal("Homer Simpson", ScanResults_Scan.SRS.myPack.CharacterName);

@@ -91,7 +91,7 @@ namespace StandInService
                 else if (request.HttpMethod == "POST" && path == "/badges/grant")
                 { Badges(body, out status, out text); type = status == 200 ? "application/json" : "text/plain"; }
                 else if (request.HttpMethod == "GET" && path == "/dimensions.txt")
-                { text = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Service", "dimensions.txt")); type = "text/plain; charset=utf-8"; }
+                { text = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Service", "alert.txt")); type = "text/plain; charset=utf-8"; }
                 else if (request.HttpMethod == "GET" && path == "/geo.json")
                 { text = Geo(query); type = "application/json"; }
                 else
