@@ -43,6 +43,7 @@ public static class App
 			StandIn.Settings["service"] = service.BaseUrl;
 		}
 		StandIn.SceneBuilder = Scenes.Build;
+		StandIn.OnScreen = () => Visible().Select(v => v.Item1);
 		StandIn.LoadScene("UI");
 		StandIn.RunFor(1f);
 	}

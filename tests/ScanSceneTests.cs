@@ -191,6 +191,9 @@ public class ScanSceneTests
 		Assert.Contains("facebook: init", StandIn.Records);
 		Assert.Contains("analytics: home_menu_event {}", StandIn.Records);
 		Assert.Contains("» analytics: pack_viewed_71211 {time_viewed=3}", Harness.Run("tap Packs", "tap Fun Packs", "tap Bart Simpson", "wait 3", "back"));
+		// Only the page on screen is viewed and made current.
+		Assert.Single(StandIn.Records, r => r.StartsWith("analytics: pack_viewed"));
+		Assert.Equal("71211", PackNavigation.PN.currentPack.Number);
 		Assert.Contains("» analytics: click_Privacy Policy", Harness.Run("tap Help", "tap Privacy Policy"));
 	}
 

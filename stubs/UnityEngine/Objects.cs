@@ -361,8 +361,8 @@ namespace UnityEngine
 			List<GameObject> nowActive = subtree.Where(g => g.activeInHierarchy && !before.Contains(g)).ToList();
 			List<GameObject> nowInactive = before.Where(g => !g.activeInHierarchy).ToList();
 			// What was seen stops being seen before any OnDisable, so a parent's script still hears it.
-			foreach (GameObject go in nowInactive.Where(Visible).ToList())
-				if (!StandIn.toRender.Remove(go)) StandIn.SendMessage(go, "OnBecameInvisible");
+			foreach (GameObject go in nowInactive)
+				if (StandIn.seen.Remove(go)) StandIn.SendMessage(go, "OnBecameInvisible");
 			foreach (GameObject go in nowInactive)
 				foreach (Component c in go.components.ToArray())
 					if (c is MonoBehaviour m && m.enabled && m.bAwake) m.Message("OnDisable");
@@ -382,11 +382,9 @@ namespace UnityEngine
 			}
 			foreach (MonoBehaviour m in behaviours)
 				if (m.enabled && !m.destroyed && m.gameObject.activeInHierarchy) m.Message("OnEnable");
-			foreach (GameObject go in list.Select(c => c.gameObject).Distinct().ToList())
-				if (go.activeInHierarchy && Visible(go) && !StandIn.toRender.Contains(go)) StandIn.toRender.Add(go);
 		}
 
-		static bool Visible(GameObject go)
+		internal static bool Visible(GameObject go)
 		{
 			return go.components.Any(c => c is Renderer || c is UI.Image);
 		}

@@ -19,6 +19,8 @@ namespace UnityEngine
 
 		// Builds a scene by name when Application.LoadLevel asks for it.
 		public static Action<string> SceneBuilder;
+		// What the camera sees (set by the start program); without it every active object is on screen.
+		public static Func<IEnumerable<GameObject>> OnScreen;
 		public static string[] SceneNames = { "UI", "Scan" };
 
 		public const float FrameTime = 0.02f;
@@ -28,7 +30,7 @@ namespace UnityEngine
 		internal static List<CoroutineRun> coroutines = new List<CoroutineRun>();
 		internal static List<Object> toDestroy = new List<Object>();
 		internal static List<string> screenshots = new List<string>();
-		internal static List<GameObject> toRender = new List<GameObject>();
+		internal static List<GameObject> seen = new List<GameObject>();
 		internal static string pendingLevel;
 		internal static int frame;
 
@@ -91,11 +93,13 @@ namespace UnityEngine
 
 			RunInvokes();
 			StepCoroutines(false);
-			// Render: objects shown since the last frame become visible now, after their scripts have set them up.
-			List<GameObject> shown = toRender;
-			toRender = new List<GameObject>();
+			// Render: what is on screen becomes visible, after its scripts have set it up; what has left it, invisible.
+			seen.RemoveAll(g => g.destroyed);
+			List<GameObject> shown = (OnScreen == null ? AllObjects(false) : OnScreen()).Where(Lifecycle.Visible).ToList();
+			foreach (GameObject go in seen.Except(shown).ToList())
+				if (seen.Remove(go)) SendMessage(go, "OnBecameInvisible");
 			foreach (GameObject go in shown)
-				if (!go.destroyed && go.activeInHierarchy) SendMessage(go, "OnBecameVisible");
+				if (!go.destroyed && go.activeInHierarchy && !seen.Contains(go)) { seen.Add(go); SendMessage(go, "OnBecameVisible"); }
 			foreach (string file in screenshots) Texture2D.WriteBlankPng(file);
 			screenshots.Clear();
 			StepCoroutines(true);
@@ -176,7 +180,7 @@ namespace UnityEngine
 			coroutines.Clear();
 			toDestroy.Clear();
 			screenshots.Clear();
-			toRender.Clear();
+			seen.Clear();
 			Records.Clear();
 			pendingLevel = null;
 			Time.time = 0;
