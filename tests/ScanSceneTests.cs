@@ -219,7 +219,7 @@ public class ScanSceneTests
 	}
 
 	[Fact]
-	public void NarrowScreenMovesTheLogoAndShowsItOnHomeOnly()
+	public void NarrowScreenMovesTheLogoShowsItOnHomeOnlyAndSizesThePackCells()
 	{
 		Harness.Boot("--screen", "2048x1536");
 		GameObject logo = Named("Home Logo");
@@ -229,6 +229,9 @@ public class ScanSceneTests
 		Assert.Contains("Home Logo: [image logo]", Harness.Screen());
 		Harness.Run("tap Packs");
 		Assert.DoesNotContain("Home Logo", Harness.Screen());
+		// The pack list's cells take the narrow height, not the square of their Start.
+		Harness.Run("tap Level Packs");
+		Assert.Equal(265f, Harness.Get<DynamicCellSize>().gridLayoutGroup.cellSize.y);
 	}
 
 	[Fact]

@@ -80,10 +80,7 @@ namespace UnityEngine
 			Time.time += FrameTime;
 			Time.deltaTime = FrameTime;
 
-			List<MonoBehaviour> live = AllObjects(false).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(m => m.enabled).ToList();
-			// Children start before their parents, so a panel that hides itself in Start has let its contents start.
-			for (int i = live.Count - 1; i >= 0; i--)
-				if (!live[i].bStarted && live[i].isActiveAndEnabled) live[i].CallStart();
+			List<MonoBehaviour> live = StartNew();
 			foreach (MonoBehaviour m in live)
 				if (m.isActiveAndEnabled) m.Message("FixedUpdate");
 			foreach (MonoBehaviour m in live)
@@ -91,6 +88,8 @@ namespace UnityEngine
 			foreach (Animation a in AllObjects(false).SelectMany(g => g.components.OfType<Animation>()).ToList())
 				a.Advance(FrameTime);
 
+			// Behaviours made during the frame start before the invokes queued after them.
+			StartNew();
 			RunInvokes();
 			StepCoroutines(false);
 			// Render: what is on screen becomes visible, after its scripts have set it up; what has left it, invisible.
@@ -111,6 +110,16 @@ namespace UnityEngine
 				pendingLevel = null;
 				LoadScene(level);
 			}
+		}
+
+		/// <summary>Start for the live behaviours that have not had it; returns the live behaviours.</summary>
+		static List<MonoBehaviour> StartNew()
+		{
+			List<MonoBehaviour> live = AllObjects(false).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(m => m.enabled).ToList();
+			// Children start before their parents, so a panel that hides itself in Start has let its contents start.
+			for (int i = live.Count - 1; i >= 0; i--)
+				if (!live[i].bStarted && live[i].isActiveAndEnabled) live[i].CallStart();
+			return live;
 		}
 
 		public static void RunFor(float seconds)
