@@ -4,7 +4,6 @@ using UnityEngine;
 public class Fisheye : MonoBehaviour
 {
 	public float strengthX;
-	public float strengthY;
 }
 
 public class FastBloom : MonoBehaviour

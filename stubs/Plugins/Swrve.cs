@@ -23,19 +23,9 @@ public class SwrveComponent
 
 public class SwrveSDK
 {
-	public class NamedEventRecord
-	{
-		public string Name;
-		public Dictionary<string, string> Payload;
-	}
-
-	// Every event sent, in order.
-	public readonly List<NamedEventRecord> Events = new List<NamedEventRecord>();
-
 	public void NamedEvent(string name, Dictionary<string, string> payload)
 	{
 		var copy = payload == null ? new Dictionary<string, string>() : new Dictionary<string, string>(payload);
-		Events.Add(new NamedEventRecord { Name = name, Payload = copy });
 		StandIn.Record("analytics: " + name + " {" + string.Join(",", copy.Select(kv => kv.Key + "=" + kv.Value)) + "}");
 	}
 }

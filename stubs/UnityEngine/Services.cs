@@ -15,12 +15,12 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { Android, IPhonePlayer, LinuxPlayer }
+	public enum RuntimePlatform { Android, IPhonePlayer }
 	public enum SystemLanguage { English, Spanish, Danish, Dutch, French, German, Unknown }
-	public enum TextureFormat { RGB24, RGBA32 }
+	public enum TextureFormat { RGB24 }
 	public enum LocationServiceStatus { Stopped, Initializing, Running, Failed }
-	public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
-	public enum FullScreenMovieScalingMode { None, AspectFit, AspectFill, Fill }
+	public enum FullScreenMovieControlMode { Full }
+	public enum FullScreenMovieScalingMode { AspectFit }
 
 	public static class Application
 	{
@@ -35,7 +35,6 @@ namespace UnityEngine
 
 		/// <summary>Loads at the end of the frame: the scene is torn down and built again by the start program.</summary>
 		public static void LoadLevel(string name) { StandIn.pendingLevel = name; }
-		public static void LoadLevel(int index) { StandIn.pendingLevel = StandIn.SceneNames[index]; }
 
 		/// <summary>Writes a blank image of the screen's size at the end of the frame.</summary>
 		public static void CaptureScreenshot(string filename)
@@ -141,7 +140,6 @@ namespace UnityEngine
 
 		public static int GetInt(string key, int fallback = 0) { return Prefs.TryGetValue(key, out string v) && int.TryParse(v, out int i) ? i : fallback; }
 		public static void SetInt(string key, int value) { Prefs[key] = value.ToString(); Save(); }
-		public static string GetString(string key, string fallback = "") { return Prefs.TryGetValue(key, out string v) ? v : fallback; }
 		public static void SetString(string key, string value) { Prefs[key] = value; Save(); }
 		public static void DeleteAll() { Prefs.Clear(); Save(); }
 	}
@@ -215,8 +213,7 @@ namespace UnityEngine
 
 	public class Sprite : Object
 	{
-		public Texture2D texture;
-		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { texture = texture, name = texture.name }; }
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { name = texture.name }; }
 	}
 
 	public class Material : Object
@@ -265,7 +262,7 @@ namespace UnityEngine
 		public static T Load<T>(string path) where T : Object
 		{
 			Object o = Load(path);
-			if (typeof(T) == typeof(Sprite) && o is Texture2D tex) return new Sprite { name = tex.name, texture = tex } as T;
+			if (typeof(T) == typeof(Sprite) && o is Texture2D tex) return new Sprite { name = tex.name } as T;
 			return o as T;
 		}
 	}
@@ -281,13 +278,11 @@ namespace UnityEngine
 	{
 		static HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(15) };
 		Task<(byte[], string)> task;
-		public string url;
 
 		public WWW(string url) : this(url, (WWWForm)null) { }
 
 		public WWW(string url, WWWForm form)
 		{
-			this.url = url;
 			string target = MapHost(url);
 			StandIn.Log("WWW " + (form == null ? "GET " : "POST ") + target);
 			task = Task.Run(() => Fetch(target, form));
@@ -399,7 +394,6 @@ namespace UnityEngine
 			if (clip == null) clip = newClip;
 		}
 
-		public bool isPlaying { get { return playing != null; } }
 		public bool Play() { return clip != null && Play(clip.name); }
 
 		public bool Play(string clipName)
@@ -440,8 +434,5 @@ namespace UnityEngine
 		public bool enabled = true;
 	}
 
-	public class TextMesh : Component
-	{
-		public string text = "";
-	}
+	public class TextMesh : Component { }
 }

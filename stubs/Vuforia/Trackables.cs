@@ -46,11 +46,6 @@ namespace Vuforia
 			get { return trackable != null ? trackable.Name : string.Empty; }
 		}
 
-		public Status CurrentStatus
-		{
-			get { return status; }
-		}
-
 		internal void SetTrackable(Trackable t)
 		{
 			trackable = t;

@@ -12,22 +12,20 @@ namespace Vuforia
 
 	public class ObjectTracker : Tracker
 	{
+		// The data sets activated.
 		readonly List<DataSet> dataSets = new List<DataSet>();
-		readonly List<DataSet> active = new List<DataSet>();
 
 		public DataSet CreateDataSet()
 		{
-			var dataSet = new DataSet();
-			dataSets.Add(dataSet);
-			return dataSet;
+			return new DataSet();
 		}
 
 		public bool ActivateDataSet(DataSet dataSet)
 		{
 			if (dataSet == null)
 				return false;
-			if (!active.Contains(dataSet))
-				active.Add(dataSet);
+			if (!dataSets.Contains(dataSet))
+				dataSets.Add(dataSet);
 			StandIn.Record("AR tracker: activated data set " + dataSet.Name);
 			return true;
 		}
@@ -40,7 +38,7 @@ namespace Vuforia
 
 	public class StateManager
 	{
-		// The trackables of every data set created and loaded, whose objects still exist.
+		// The trackables of every data set activated, whose objects still exist.
 		public IEnumerable<TrackableBehaviour> GetTrackableBehaviours()
 		{
 			return TrackerManager.Instance.GetTracker<ObjectTracker>().DataSets.SelectMany(d => d.GetTrackableBehaviours()).ToArray();
