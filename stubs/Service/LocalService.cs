@@ -19,7 +19,7 @@ namespace StandInService
         public class Account
         {
             public string Email, Password, DateOfBirth, Language, Country, AccountId;
-            public string OptIn, OptInAge, OptInLanguage;
+            public string OptIn, OptInLanguage;
             public List<string> Badges = new List<string>();
         }
 
@@ -162,7 +162,6 @@ namespace StandInService
                     Account account = ByTicket(field("consoleTicket"));
                     if (account == null) { Fault("The provided ticket was not valid", out status, out text); return; }
                     account.OptIn = field("optInStatus");
-                    account.OptInAge = field("Age");
                     account.OptInLanguage = field("LanguageCode");
                     text = Envelope("<SetOptInResponse xmlns=\"" + SeNs + "\"><SetOptInResult>true</SetOptInResult></SetOptInResponse>");
                 }

@@ -41,7 +41,7 @@ namespace UnityEngine
 	[Serializable]
 	public struct Quaternion
 	{
-		public float x, y, z, w;
+		public float w;
 		public static Quaternion identity { get { return new Quaternion { w = 1 }; } }
 	}
 

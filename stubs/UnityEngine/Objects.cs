@@ -74,7 +74,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return (Transform)components[0]; } }
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return bActive; } }
 		public bool activeInHierarchy { get { return bActive && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
@@ -255,11 +254,6 @@ namespace UnityEngine
 			StandIn.invokes.RemoveAll(i => i.target == this && i.method == method);
 		}
 
-		public void CancelInvoke()
-		{
-			StandIn.invokes.RemoveAll(i => i.target == this);
-		}
-
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			CoroutineRun run = new CoroutineRun { owner = this, startFrame = StandIn.frame };
@@ -307,8 +301,7 @@ namespace UnityEngine
 			Lifecycle.Changed(gameObject.Subtree().ToList(), before);
 		}
 
-		public Transform Find(string name) { return children.FirstOrDefault(c => c.gameObject.name == name); }
-		public Transform FindChild(string name) { return Find(name); }
+		public Transform FindChild(string name) { return children.FirstOrDefault(c => c.gameObject.name == name); }
 
 		public void Rotate(float x, float y, float z) { eulerAngles = new Vector3((eulerAngles.x + x) % 360f, (eulerAngles.y + y) % 360f, (eulerAngles.z + z) % 360f); }
 		public void Rotate(Vector3 angles) { Rotate(angles.x, angles.y, angles.z); }
@@ -316,7 +309,7 @@ namespace UnityEngine
 
 	public class RectTransform : Transform
 	{
-		public enum Axis { Horizontal, Vertical }
+		public enum Axis { Horizontal }
 
 		public Vector2 anchoredPosition;
 		public Vector2 sizeDelta = new Vector2(100, 100);
@@ -346,9 +339,7 @@ namespace UnityEngine
 
 		public void SetSizeWithCurrentAnchors(Axis axis, float size)
 		{
-			Vector2 ps = ParentSize;
-			if (axis == Axis.Horizontal) sizeDelta = new Vector2(size - ps.x * (anchorMax.x - anchorMin.x), sizeDelta.y);
-			else sizeDelta = new Vector2(sizeDelta.x, size - ps.y * (anchorMax.y - anchorMin.y));
+			sizeDelta = new Vector2(size - ParentSize.x * (anchorMax.x - anchorMin.x), sizeDelta.y);
 			StandIn.SendMessage(gameObject, "OnRectTransformDimensionsChange");
 		}
 	}

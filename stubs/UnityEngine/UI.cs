@@ -67,7 +67,6 @@ namespace UnityEngine.Events
 	{
 		List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
 		public void AddListener(UnityAction<T0> call) { calls.Add(call); }
-		public void RemoveAllListeners() { calls.Clear(); }
 		public void Invoke(T0 arg0) { InvokePersistent(arg0); foreach (UnityAction<T0> call in calls.ToArray()) call(arg0); }
 	}
 }
@@ -118,10 +117,7 @@ namespace UnityEngine.UI
 		public bool preserveAspect;
 	}
 
-	public class RawImage : Graphic
-	{
-		public Texture texture;
-	}
+	public class RawImage : Graphic { }
 
 	public class Button : EventSystems.UIBehaviour
 	{
@@ -178,7 +174,7 @@ namespace UnityEngine.UI
 
 	public class GridLayoutGroup : EventSystems.UIBehaviour
 	{
-		public enum Constraint { Flexible, FixedColumnCount, FixedRowCount }
+		public enum Constraint { Flexible, FixedRowCount }
 		public RectOffset padding = new RectOffset();
 		public Vector2 cellSize = new Vector2(100, 100);
 		public Vector2 spacing;
