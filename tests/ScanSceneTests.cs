@@ -195,6 +195,9 @@ public class ScanSceneTests
 		Assert.Contains("facebook: init", StandIn.Records);
 		Assert.Contains("analytics: home_menu_event {}", StandIn.Records);
 		Assert.Contains("» analytics: pack_viewed_71211 {time_viewed=3}", Harness.Run("tap Packs", "tap Fun Packs", "tap Bart Simpson", "wait 3", "back"));
+		// Only the page on screen is viewed and made current.
+		Assert.Single(StandIn.Records, r => r.StartsWith("analytics: pack_viewed"));
+		Assert.Equal("71211", PackNavigation.PN.currentPack.Number);
 		Assert.Contains("» analytics: click_Privacy Policy", Harness.Run("tap Help", "tap Privacy Policy"));
 	}
 
@@ -220,7 +223,7 @@ public class ScanSceneTests
 	}
 
 	[Fact]
-	public void NarrowScreenMovesTheLogoAndShowsItOnHomeOnly()
+	public void NarrowScreenMovesTheLogoShowsItOnHomeOnlyAndSizesThePackCells()
 	{
 		Harness.Boot("--screen", "2048x1536");
 		GameObject logo = Named("Home Logo");
@@ -230,6 +233,9 @@ public class ScanSceneTests
 		Assert.Contains("Home Logo: [image logo]", Harness.Screen());
 		Harness.Run("tap Packs");
 		Assert.DoesNotContain("Home Logo", Harness.Screen());
+		// The pack list's cells take the narrow height, not the square of their Start.
+		Harness.Run("tap Level Packs");
+		Assert.Equal(265f, Harness.Get<DynamicCellSize>().gridLayoutGroup.cellSize.y);
 	}
 
 	[Fact]

@@ -19,6 +19,8 @@ namespace UnityEngine
 
 		// Builds a scene by name when Application.LoadLevel asks for it.
 		public static Action<string> SceneBuilder;
+		// What the camera sees (set by the start program); without it every active object is on screen.
+		public static Func<IEnumerable<GameObject>> OnScreen;
 		public static string[] SceneNames = { "UI", "Scan" };
 
 		public const float FrameTime = 0.02f;
@@ -28,7 +30,7 @@ namespace UnityEngine
 		internal static List<CoroutineRun> coroutines = new List<CoroutineRun>();
 		internal static List<Object> toDestroy = new List<Object>();
 		internal static List<string> screenshots = new List<string>();
-		internal static List<GameObject> toRender = new List<GameObject>();
+		internal static List<GameObject> seen = new List<GameObject>();
 		internal static string pendingLevel;
 		internal static int frame;
 
@@ -78,10 +80,7 @@ namespace UnityEngine
 			Time.time += FrameTime;
 			Time.deltaTime = FrameTime;
 
-			List<MonoBehaviour> live = AllObjects(false).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(m => m.enabled).ToList();
-			// Children start before their parents, so a panel that hides itself in Start has let its contents start.
-			for (int i = live.Count - 1; i >= 0; i--)
-				if (!live[i].bStarted && live[i].isActiveAndEnabled) live[i].CallStart();
+			List<MonoBehaviour> live = StartNew();
 			foreach (MonoBehaviour m in live)
 				if (m.isActiveAndEnabled) m.Message("FixedUpdate");
 			foreach (MonoBehaviour m in live)
@@ -89,13 +88,17 @@ namespace UnityEngine
 			foreach (Animation a in AllObjects(false).SelectMany(g => g.components.OfType<Animation>()).ToList())
 				a.Advance(FrameTime);
 
+			// Behaviours made during the frame start before the invokes queued after them.
+			StartNew();
 			RunInvokes();
 			StepCoroutines(false);
-			// Render: objects shown since the last frame become visible now, after their scripts have set them up.
-			List<GameObject> shown = toRender;
-			toRender = new List<GameObject>();
+			// Render: what is on screen becomes visible, after its scripts have set it up; what has left it, invisible.
+			seen.RemoveAll(g => g.destroyed);
+			List<GameObject> shown = (OnScreen == null ? AllObjects(false) : OnScreen()).Where(Lifecycle.Visible).ToList();
+			foreach (GameObject go in seen.Except(shown).ToList())
+				if (seen.Remove(go)) SendMessage(go, "OnBecameInvisible");
 			foreach (GameObject go in shown)
-				if (!go.destroyed && go.activeInHierarchy) SendMessage(go, "OnBecameVisible");
+				if (!go.destroyed && go.activeInHierarchy && !seen.Contains(go)) { seen.Add(go); SendMessage(go, "OnBecameVisible"); }
 			foreach (string file in screenshots) Texture2D.WriteBlankPng(file);
 			screenshots.Clear();
 			StepCoroutines(true);
@@ -107,6 +110,16 @@ namespace UnityEngine
 				pendingLevel = null;
 				LoadScene(level);
 			}
+		}
+
+		/// <summary>Start for the live behaviours that have not had it; returns the live behaviours.</summary>
+		static List<MonoBehaviour> StartNew()
+		{
+			List<MonoBehaviour> live = AllObjects(false).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(m => m.enabled).ToList();
+			// Children start before their parents, so a panel that hides itself in Start has let its contents start.
+			for (int i = live.Count - 1; i >= 0; i--)
+				if (!live[i].bStarted && live[i].isActiveAndEnabled) live[i].CallStart();
+			return live;
 		}
 
 		public static void RunFor(float seconds)
@@ -176,7 +189,7 @@ namespace UnityEngine
 			coroutines.Clear();
 			toDestroy.Clear();
 			screenshots.Clear();
-			toRender.Clear();
+			seen.Clear();
 			Records.Clear();
 			pendingLevel = null;
 			Time.time = 0;
