@@ -783,10 +783,10 @@ static class Scenes
 		ShowUI pack = Panel("Scanned Pack", canvas, MenuState.Packs);
 		srs.packInfo = PackPage<PackAllFigures>(pack.transform, "Pack Info");
 		srs.packInfoStarter = root.GetComponentInChildren<PackAllFiguresShare>(true);
-		Btn("Scan Again", srs.packInfoStarter.transform.parent, srs, "Reset");
 		srs.goPackInfo = pack.gameObject;
 		Header(pack.transform);
 		Btn("Scan Again", pack.transform, srs, "Reset");
+		Btn("Scan Again", srs.packInfoStarter.transform.parent, srs, "Reset");
 
 		ShowUI events = Panel("Event Menu", canvas, MenuState.EventMenu);
 		Btn("Selfie", events.transform, fx, "ChangeStates", 26);
