@@ -515,6 +515,7 @@ static class Scenes
 		dpBrands.tPackTypeNameTMP = Title("Title", brands.transform);
 		Add<SeriesTitleAdjust>(dpBrands.tPackTypeNameTMP.gameObject).myRect = dpBrands.tPackTypeNameTMP.GetComponent<RectTransform>();
 		dpBrands.PS.bDontResetPageIndex = true;
+		sseries.bDontClearLoadedPages = true;
 
 		// Sub-view: a type's or a brand's packs
 		ShowUI sub = Panel("Pack List", canvas, MenuState.Packs_SubView);

@@ -65,6 +65,12 @@ public class MenuPackTests
 		Assert.Equal(System.Enum.GetValues(typeof(Series)).Length - 2, shown.Distinct().Count());
 		Assert.DoesNotContain(Series.All, shown);
 
+		// Back from a brand on the last page shows that page's tiles again, and adds none.
+		string last = Harness.Run("tap TheSimpsons", "back", "show");
+		Assert.Contains("[PowerPuffGirls]", last);
+		Assert.Contains("[WizardOfOz]", last);
+		Assert.Equal(shown.Length, Active<SeriesObject>().Length);
+
 		// Back to page 1, where the third tile is Back to the Future (a logo, no label).
 		Harness.Run("tap <", "tap <", "tap <", "tap Series Tile #3");
 		string packs = Harness.Screen();
