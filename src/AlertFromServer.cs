@@ -144,13 +144,13 @@ public class AlertFromServer : MonoBehaviour {
 		string leftTag = "_" + languageName + "_Begin_";
 		string rightTag = "_" + languageName + "_End_";
 
-		// If the begin tag is absent, IndexOf returns -1, so the start index becomes tag length
-		// minus one and the slice is wrong or throws.
 		int LeftTagIndex = downloadedText.IndexOf(leftTag) + leftTag.Length;
 		int RightTagIndex = downloadedText.LastIndexOf(rightTag);
 
-		// Throws ArgumentOutOfRangeException when the end tag is missing or comes before the begin
-		// tag.
+		// A language whose tags are missing or out of order has no message.
+		if (downloadedText.IndexOf(leftTag) < 0 || RightTagIndex < LeftTagIndex)
+			return string.Empty;
+
 		string result = downloadedText.Substring(LeftTagIndex, RightTagIndex - LeftTagIndex);
 
         return result;

@@ -22,7 +22,8 @@ public class BadgeManager : MonoBehaviour {
 
     void Awake() {
         BM = this;
-        // Kept across scene loads; OnLevelWasLoaded removes other copies.
+        // Kept across scene loads; the copy a reloaded scene brings takes over as BM, and
+        // OnLevelWasLoaded removes the older one.
         DontDestroyOnLoad(this);
     }
 
@@ -99,6 +100,11 @@ public class BadgeManager : MonoBehaviour {
     }
 
     void OnLevelWasLoaded(){
+		// A copy that BM no longer points at removes itself, so BM is never left on a dead one.
+		if (BM != this) {
+			Destroy(gameObject);
+			return;
+		}
 		//destroy any instances of this after the 0th level
 		GameObject goFindSelf = GameObject.Find("BadgeManager");
 		if (goFindSelf != null) {
@@ -260,7 +266,8 @@ public class BadgeManager : MonoBehaviour {
     }
 
     public void BadgeScanCheck(){
-		scanAmount++;
+		scanAmount = PlayerPrefs.GetInt("ScanAmount") + 1;
+		PlayerPrefs.SetInt("ScanAmount", scanAmount);
 		//based on how many times they've used the scanner
 		print("BadgeScanCheck = " + scanAmount);
 		foreach (Badge b in badges) {
@@ -269,7 +276,7 @@ public class BadgeManager : MonoBehaviour {
 
 				if (b.badgeType == BadgeType.Scan) {
 
-                    // scanAmount is only held in memory, so it starts at zero again every session.
+                    // scanAmount is kept in PlayerPrefs, so it counts across sessions.
                     if (b.amount <= scanAmount)
                     {
                         ShowNotificationBanner(b);

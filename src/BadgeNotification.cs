@@ -37,7 +37,7 @@ public class BadgeNotification : MonoBehaviour
 		print("currentBadge count = "+currentBadge.Count);
 		if(myRect.anchoredPosition == endPosition)
 			return;
-		// A badge with an empty Name stays queued but is never shown here.
+		// A badge with an empty Name is not shown: it is dropped for the next one.
 		if(currentBadge[0].Name!=string.Empty)
 		{
 
@@ -51,6 +51,8 @@ public class BadgeNotification : MonoBehaviour
 			if(myRect!=null)
 				bAnimate = true;
 		}
+		else
+			Reset();
 	}
 
 	/// <summary>
@@ -70,6 +72,8 @@ public class BadgeNotification : MonoBehaviour
 			if(myRect!=null)
 				bAnimate = true;
 		}
+		else
+			Reset();
 	}
 
 	/// <summary>

@@ -32,6 +32,8 @@ public class BadgeObject : MonoBehaviour
 		myImage.sprite = myBadge.badgeImage;
 		if(lockImage.enabled == true)
 			myImage.color = ColorManager.CM.badgeLockedColor;
+		else
+			myImage.color = Color.white;
 
 	}
 
@@ -53,6 +55,8 @@ public class BadgeObject : MonoBehaviour
 		myImage.sprite = myBadge.badgeImage;
 		if(lockImage.enabled == true)
 			myImage.color = ColorManager.CM.badgeLockedColor;
+		else
+			myImage.color = Color.white;
 
 
 	}

@@ -12,6 +12,11 @@ public class BuildRebuildTextSplit : MonoBehaviour
 		Split(myText.text);
 	}
 
+	void OnDisable()
+	{
+		myTranslation.dOnDoneTranslating -= Split;
+	}
+
 	void Split (string translatedText)
 	{
 		if(!translatedText.Contains("/"))
@@ -19,8 +24,9 @@ public class BuildRebuildTextSplit : MonoBehaviour
 			return;
 		}
 
-		string[] sArray = translatedText.Split('/');
+		// Split at the first slash only, trimmed, so text split before comes out the same.
+		string[] sArray = translatedText.Split(new char[] { '/' }, 2);
 
-		myText.text = sArray[0] + " /\n" + sArray[1];
+		myText.text = sArray[0].TrimEnd() + " /\n" + sArray[1].TrimStart();
 	}
 }

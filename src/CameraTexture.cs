@@ -55,7 +55,10 @@ public class CameraTexture : MonoBehaviour {
 
 	public void On()
 	{
-		if(webcamTexture!=null)
+		// Enabled in another state, the texture is made on the first selfie state.
+		if(webcamTexture==null)
+			OnEnable();
+		else
 			webcamTexture.Play();
 	}
 
@@ -81,9 +84,9 @@ public class CameraTexture : MonoBehaviour {
 	{
 		if(MenuStates.MS.currentState!=MenuState.LegoSelfie)
 			return;
-		// Before the first frame the texture reports a small placeholder size, so the ratio would
-		// be wrong; e.g. 1280 by 720 gives 1.78.
-		if(webcamTexture.width<100) {
+		// Until the state change makes the texture, and before its first frame, when it reports a
+		// small placeholder size, the ratio would be wrong; e.g. 1280 by 720 gives 1.78.
+		if(webcamTexture==null || webcamTexture.width<100) {
 			return;
 		}
 

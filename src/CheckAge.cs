@@ -51,9 +51,8 @@ public class CheckAge : MonoBehaviour
         int day = int.Parse(tDay);
 
         DateTime today = System.DateTime.UtcNow;
-        // The digits depend on the device culture's date format; a month-day-year format with a
-        // four-digit year is assumed.
-        String tempToday = Regex.Replace(today.ToString(), "[^0-9]", string.Empty);
+        // Month, day and four-digit year, whatever the device culture's date format.
+        String tempToday = Regex.Replace(today.ToString("MMddyyyy", System.Globalization.CultureInfo.InvariantCulture), "[^0-9]", string.Empty);
 
         if (tempToday.Length > 8)
         {

@@ -23,8 +23,8 @@ public class CheckTime : MonoBehaviour
         //seperate time out by hour and minute
         string[] minSplit = tTime.Split(':');
 
-        // A 12-hour clock gives wrong results across noon, since any AM/PM part is ignored.
-        int iHour = int.Parse(minSplit[0]);
+        // The hour is read on the 24-hour clock, so an AM/PM part counts.
+        int iHour = System.DateTime.Parse(failedTime).Hour;
         int iMinute = int.Parse(minSplit[1]);
 
         print("date = " + tDay);
@@ -41,7 +41,7 @@ public class CheckTime : MonoBehaviour
         //seperate time out by hour and minute
         string[] minNowSplit = nTime.Split(':');
 
-        int nHour = int.Parse(minNowSplit[0]);
+        int nHour = time.Hour;
         int nMinute = int.Parse(minNowSplit[1]);
 
         //if days don't match, then just return as true

@@ -132,9 +132,6 @@ public class DisplayPacks : MonoBehaviour
 		PV.StartView((int)S.pages);
 
 	}
-	/// <summary>
-	/// Unlike the other loaders, this one never starts the page view.
-	/// </summary>
 	void Packs()
 	{
 		ClearPackList();
@@ -147,7 +144,7 @@ public class DisplayPacks : MonoBehaviour
 		}
 
 		S.StartSpawn<Product>(packList);
-
+		PV.StartView((int)S.pages);
 	}
 	void PacksBrand()
 	{

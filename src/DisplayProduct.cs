@@ -120,8 +120,7 @@ public class DisplayProduct : MonoBehaviour
 
     private void OnDisable()
     {
-        // PS is not null-checked here, unlike everywhere else it is used.
-        PS.dOnChangePage -= LoadMore;    
+        if (PS != null) { PS.dOnChangePage -= LoadMore; }
         if (showAllMenu != null) { showAllMenu.dOnFilterChanged -= FilterBySeries; }
     }
     void LoadMore(int page)

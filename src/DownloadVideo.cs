@@ -50,6 +50,13 @@ public class DownloadVideo : MonoBehaviour
 
         bDownloading = false;
 
+        // A failed download is shown, not written or played.
+        if (www.error != null)
+        {
+            tDownloadProgress.text = www.error;
+            yield break;
+        }
+
         File.WriteAllBytes(filepath, www.bytes);
         Play();
     }

@@ -75,10 +75,8 @@ public class DynamicCellSize : MonoBehaviour
     {
         if (gridLayoutGroup != null && rect != null)
         {
-            // On resize the cells go back to square and spacing is not subtracted, dropping any
-            // height mode set in Change.
-            float sizeX = rect.rect.width / horizontalAmount;
-            gridLayoutGroup.cellSize = new Vector2(sizeX, sizeX);
+            // On resize the cells are sized again as in Change, with spacing and height mode.
+            Change();
         }
     }
 }

@@ -26,8 +26,7 @@ public class DynamicCountry : MonoBehaviour {
 
 	IEnumerator Start(){
 		string input = Network.player.ipAddress;
-		// The IP is placed inside literal braces in the query string, as written.
-		url = "https://tools.keycdn.com/geo.json?host={" + input + "}";
+		url = "https://tools.keycdn.com/geo.json?host=" + input;
 		print ("Start url = " + url);
 
 		WWW www = new WWW(url);
@@ -51,7 +50,7 @@ public class DynamicCountry : MonoBehaviour {
 	/// </summary>
 	public IEnumerator GetCountry(System.Action callback){
 		string input = Network.player.ipAddress;
-		url = "https://tools.keycdn.com/geo.json?host={" + input + "}";
+		url = "https://tools.keycdn.com/geo.json?host=" + input;
 		print ("GetCountry url = " + url);
 
 		setCountryCallback = callback;

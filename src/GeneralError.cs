@@ -28,8 +28,7 @@ public class GeneralError : MonoBehaviour {
 
 
 	/// <summary>
-	/// Subscribes only when LanguageController exists at enable time; OnDisable unsubscribes
-	/// regardless.
+	/// Subscribes only when LanguageController exists at enable time; OnDisable likewise.
 	/// </summary>
 	void OnEnable(){
 		if(LanguageController.LC != null){
@@ -39,7 +38,9 @@ public class GeneralError : MonoBehaviour {
 
 
 	void OnDisable(){
-		LanguageController.LC.dOnChangeLanguage -= ShowTranslation;
+		if(LanguageController.LC != null){
+			LanguageController.LC.dOnChangeLanguage -= ShowTranslation;
+		}
 	}
 
 

@@ -91,12 +91,14 @@ public class LocationManager : MonoBehaviour
 		if (maxWait < 1) 
 		{
 			print ("Timed out");
+			Input.location.Stop();
 			yield break;
 		}
 
 		if (Input.location.status == LocationServiceStatus.Failed) 
 		{
 			print ("Unable to determine device location");
+			Input.location.Stop();
 			yield break;
 		}
 

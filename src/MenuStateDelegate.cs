@@ -22,6 +22,14 @@ public class MenuStateDelegate : MonoBehaviour
 		}
 	}
 
+	void OnDestroy ()
+	{
+		if(MenuStates.MS != null)
+		{
+			MenuStates.MS.dOnChangeState -= CheckShow;
+		}
+	}
+
 	void CheckShow (MenuState state)
 	{
 		if(myState.Contains(state))

@@ -15,7 +15,10 @@ public class MyLoad : MonoBehaviour
 	void loadData() 
 	{
 		if (!DataSet.Exists(dataName))
+		{
 			Debug.LogError("Data set " + dataName + " does not exist.");
+			return;
+		}
 
 		// Activate the newly loaded data set:
 		ObjectTracker tracker = TrackerManager.Instance.GetTracker<ObjectTracker>();

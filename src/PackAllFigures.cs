@@ -70,9 +70,11 @@ public class PackAllFigures : PackObject
 
 	void OnDisable()
 	{
-		// Unlike OnEnable this does not check LC for null.
-		LanguageController.LC.dOnChangeLanguage -= new LanguageController.DOnChangeLanguage(SetCollectionWishlistButtons);
-		LanguageController.LC.dOnChangeLanguage -= new LanguageController.DOnChangeLanguage(TranslateText);
+		if(LanguageController.LC != null)
+		{
+			LanguageController.LC.dOnChangeLanguage -= new LanguageController.DOnChangeLanguage(SetCollectionWishlistButtons);
+			LanguageController.LC.dOnChangeLanguage -= new LanguageController.DOnChangeLanguage(TranslateText);
+		}
 
 		if(packOnScreen != null)
 		{

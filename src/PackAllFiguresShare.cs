@@ -17,8 +17,7 @@ public class PackAllFiguresShare : PackAllFigures
 			Initialize(myPack);
 		}
 
-		// Subscription is skipped when Share.S is missing, but OnDisable still unsubscribes
-		// through it.
+		// Subscription is skipped when Share.S is missing, and so is OnDisable's unsubscription.
 		if(Share.S != null)
 		{
 			Share.S.dOnSwitchShareType += ChangeShareType;
@@ -27,7 +26,8 @@ public class PackAllFiguresShare : PackAllFigures
 
 	void OnDisable()
 	{
-		Share.S.dOnSwitchShareType -= ChangeShareType;
+		if(Share.S != null)
+			Share.S.dOnSwitchShareType -= ChangeShareType;
 	}
 
 	public override void Initialize(Product newPack)

@@ -26,6 +26,12 @@ public class PackShare : PackObject
 		Share.S.dOnSwitchShareType += SwitchShare;
 	}
 
+	void OnDisable()
+	{
+		if (Share.S != null)
+			Share.S.dOnSwitchShareType -= SwitchShare;
+	}
+
 	void SwitchShare(string s)
 	{
 		// The title must match these strings exactly; any other title leaves the entry unchanged.

@@ -41,7 +41,9 @@ public class PageScroll : UIBehaviour, IEndDragHandler, IBeginDragHandler, IDrag
 	protected override void Awake()
 	{
 		base.Awake();
-		ShowItemNumber = string.Empty;
+		// An item another screen asked for before this one woke is kept.
+		if (ShowItemNumber == null)
+			ShowItemNumber = string.Empty;
 	}
 
 	protected override void OnEnable()

@@ -48,7 +48,8 @@ public class PageView : MonoBehaviour
     {
         for (int i = 0; i < icons.Length; i++)
         {
-            Destroy(icons[i]);
+            if (icons[i] != null)
+                Destroy(icons[i].gameObject);
         }
     }
 

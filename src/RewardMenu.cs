@@ -45,6 +45,14 @@ public class RewardMenu : MonoBehaviour
         }
     }
 
+	void OnDisable()
+	{
+		if (SaveWallpapers.SW != null)
+		{
+			SaveWallpapers.SW.dOnRewardSaved -= ShowSaveCompleted;
+		}
+	}
+
 	void ShowSaveCompleted(string message)
 	{
 		print ("message = " + message);

@@ -110,7 +110,7 @@ public class SOAP : MonoBehaviour {
 			<AMS:CreateAccount>
 			<AMS:consoleTicket></AMS:consoleTicket> 
 			<AMS:accountInfo>
-				<AMS:WbEmail>" + SecurityElement.Escape(info.WbEmail) + "</AMS:WbEmail><AMS:Password>" + SecurityElement.Escape(info.Password) + "</AMS:Password><AMS:DateOfBirth>" + SecurityElement.Escape(info.DateOfBirth) + "</AMS:DateOfBirth><AMS:PrimaryLanguage>" + info.PrimaryLanguage + "</AMS:PrimaryLanguage><AMS:Country>" + info.CountryID + "</AMS:Country></AMS:accountInfo><AMS:realm>WBID</AMS:realm><AMS:consoleId>" + SecurityElement.Escape(info.WbEmail) + "</AMS:consoleId><AMS:title>sputnik</AMS:title><AMS:uniqueId>" + ClientIP + "</AMS:uniqueId></AMS:CreateAccount></soapenv:Body></soapenv:Envelope>");
+				<AMS:WbEmail>" + SecurityElement.Escape(info.WbEmail) + "</AMS:WbEmail><AMS:Password>" + SecurityElement.Escape(info.Password) + "</AMS:Password><AMS:DateOfBirth>" + SecurityElement.Escape(info.DateOfBirth) + "</AMS:DateOfBirth><AMS:PrimaryLanguage>" + info.PrimaryLanguage + "</AMS:PrimaryLanguage><AMS:Country>" + info.CountryID + "</AMS:Country></AMS:accountInfo><AMS:realm>WBID</AMS:realm><AMS:consoleId>" + SecurityElement.Escape(info.WbEmail) + "</AMS:consoleId><AMS:title>" + title + "</AMS:title><AMS:uniqueId>" + ClientIP + "</AMS:uniqueId></AMS:CreateAccount></soapenv:Body></soapenv:Envelope>");
 
 			using (Stream stream = request.GetRequestStream()) {
 				soapEnvelopeXml.Save (stream);
@@ -139,9 +139,9 @@ public class SOAP : MonoBehaviour {
 			}
 		}
 		catch (WebException error) {
-			// Every WebException is read through its Response body, so the matching below depends
-			// on the server returning a body.
-			using (StreamReader sr = new StreamReader (error.Response.GetResponseStream ())) {
+			// Every WebException is read through FaultBody, so the matching below depends on the
+			// server returning a body.
+			using (StreamReader sr = new StreamReader (FaultBody (error))) {
 				string pageContent = sr.ReadToEnd ().ToString ();
 				print ("pageContent = " + pageContent);
 				// Checks are independent ifs, so one fault body can add several messages; the
@@ -245,7 +245,7 @@ public class SOAP : MonoBehaviour {
 			}
 		}
 		catch (WebException error) {
-			using (StreamReader sr = new StreamReader (error.Response.GetResponseStream ())) {
+			using (StreamReader sr = new StreamReader (FaultBody (error))) {
 				string pageContent = sr.ReadToEnd ().ToString();
 				print ("pageContent = " + pageContent);
 				//Show an error window
@@ -321,7 +321,7 @@ public class SOAP : MonoBehaviour {
 			}
 		}
 		catch (WebException error) {
-			using (StreamReader sr = new StreamReader (error.Response.GetResponseStream ())) {
+			using (StreamReader sr = new StreamReader (FaultBody (error))) {
 				string pageContent = sr.ReadToEnd ().ToString();
 				print ("pageContent = " + pageContent);
 
@@ -382,7 +382,7 @@ public class SOAP : MonoBehaviour {
 		}
 		catch (WebException error) {
 			// Unlike the other calls, failures here only queue messages and open no window.
-			using (StreamReader sr = new StreamReader (error.Response.GetResponseStream ())) {
+			using (StreamReader sr = new StreamReader (FaultBody (error))) {
 				string pageContent = sr.ReadToEnd ().ToString();
 				print ("pageContent = " + pageContent);
 
@@ -411,6 +411,21 @@ public class SOAP : MonoBehaviour {
 				}
 			}
 		}
+	}
+
+
+	/// <summary>
+	/// The fault body of a failed call. With no response (offline, timed out) there is none: the
+	/// loader is hidden, the error's own message is queued and the body is empty.
+	/// </summary>
+	Stream FaultBody(WebException error){
+		if (error.Response != null) {
+			return error.Response.GetResponseStream ();
+		}
+		ServerLoading.SL.HideLoading ();
+		GeneralError.GE.AddError (error.Message);
+		GeneralError.GE.windowToReturnTo = "Join 1";
+		return new MemoryStream ();
 	}
 
 

@@ -40,7 +40,7 @@ public class SeriesObject : MonoBehaviour
 			seriesImage.preserveAspect = true;
 		}
 
-		if (seriesImage.sprite == null) {
+		if (seriesImage == null || seriesImage.sprite == null) {
 			// The name text is shown only as a fallback when no sprite was found.
 			tName.gameObject.SetActive (true);
 		}

@@ -55,6 +55,7 @@ public class Share : MonoBehaviour
 
 		string shareWishlist = LanguageController.LC.GetTranslation (Translation.shareWishlist_74);
 		ShareMessageWishlist = shareWishlist;
+		LanguageController.LC.dOnChangeLanguage -= TranslateText;
 		LanguageController.LC.dOnChangeLanguage += TranslateText;
 	
 	}
@@ -63,7 +64,9 @@ public class Share : MonoBehaviour
 
 	void OnEnable()
 	{
-
+		// Subscribes again after OnDisable; Start removes before adding, so there is one.
+		if (LanguageController.LC != null)
+			LanguageController.LC.dOnChangeLanguage += TranslateText;
 	}
 
 

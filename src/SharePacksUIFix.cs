@@ -16,15 +16,22 @@ public class SharePacksUIFix : MonoBehaviour
 		Invoke("Offset", 0.00f);
 	}
 
+	// The grid's own cell height, given back outside Share.
+	float fCellHeight = -1;
+
 	void Offset()
 	{
 		GridLayoutGroup myGroup = GetComponent<GridLayoutGroup>();
+		if(fCellHeight < 0)
+			fCellHeight = myGroup.cellSize.y;
 
 		if(MenuStates.MS.currentState == MenuState.Share) 
 		{
 			myGroup.cellSize = new Vector2(myGroup.cellSize.x, 50.0f);
 
 		}
+		else
+			myGroup.cellSize = new Vector2(myGroup.cellSize.x, fCellHeight);
 	}
 
 }

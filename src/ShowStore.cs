@@ -20,10 +20,11 @@ public class ShowStore : MonoBehaviour
 		myCountry = myCountries;
 
 		ShowStores.SS.dOnFilterChanged += CheckShow;
-		// Applies the USA filter once at start, before any filter change arrives.
-		CheckShow (Country.USA);
+		// Applies the picker's country (the one its label shows) once at start, before any filter
+		// change arrives.
+		CheckShow (EnumeratorHelp.EH.GetCountryEnum (ShowStores.SS.showAllText.text));
 
-		// Setting currentState to Off up front hides the object at start even when USA matches.
+		// Setting currentState to Off up front hides the object at start even when the country matches.
 		if (currentState == UIState.Off) {
 			gameObject.SetActive (false);
 		}

@@ -20,6 +20,11 @@ public class TextGroupSize : MonoBehaviour
 
 	void SetSize()
 	{
+		// Auto-sizing is turned back on so the new language's text is fitted again.
+		foreach (TextMeshProUGUI tmp in tmpObjects) 
+		{
+			tmp.enableAutoSizing = true;
+		}
 		// Deferred so TextMesh Pro has auto-sized the new language's text before sizes are read.
 		Invoke("SetSizes", 0.00f);
 	}

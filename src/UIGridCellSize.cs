@@ -20,10 +20,10 @@ public class UIGridCellSize : MonoBehaviour
         float spaceX = myGrid.spacing.x * (horizontalAmount - 1);
         float spaceY = myGrid.spacing.y * (verticalAmount - 1);
 
-        // Subtracts the whole spacing run from each cell: width 900, 3 cells, spacing 10 gives 300
-        // - 20 = 280.
-        float horizontal = (rect.rect.width / horizontalAmount) - spaceX;
-        float vertical = (rect.rect.height / verticalAmount) - spaceY;
+        // The spacing run is shared out between the cells: width 900, 3 cells, spacing 10 gives
+        // (900 - 20) / 3 = 293.3.
+        float horizontal = (rect.rect.width - spaceX) / horizontalAmount;
+        float vertical = (rect.rect.height - spaceY) / verticalAmount;
 
         myGrid.cellSize = new Vector2(horizontal, vertical);
     }

@@ -22,6 +22,10 @@ public class UIGroupImageMove : MonoBehaviour
 
     void DragBegin()
     {
+        for (int i = 0; i < myUIImages.Length; i++)
+        {
+            myUIImages[i].DragBegin();
+        }
     }
 
     void DragEnd()

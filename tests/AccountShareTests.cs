@@ -8,7 +8,7 @@ using Xunit;
 /// <summary>Share (9), age gate (10), account (11), country from IP (12), alert (13) and language (16).</summary>
 public class AccountShareTests
 {
-	// CheckAge reads today's date from DateTime.ToString() in month-day-year digit order: the invariant culture gives that.
+	// The device prints dates as the invariant culture does, unless a test says otherwise.
 	public AccountShareTests() { CultureInfo.CurrentCulture = CultureInfo.InvariantCulture; }
 
 	static string Birthday(int years, int days = 0) { return DateTime.UtcNow.Date.AddYears(-years).AddDays(days).ToString("yyyy-MM-dd"); }
@@ -66,6 +66,7 @@ public class AccountShareTests
 		Assert.NotNull(account);
 		Assert.Equal("2000-01-02", account.DateOfBirth);
 		Assert.Equal("US", account.Country);
+		Assert.Equal("ford", account.Title);
 		Assert.Equal("OptOut", account.OptIn);
 		Assert.True(WBIDManager.WB.bLoggedIn);
 		Assert.Equal(account.AccountId, WBIDManager.WB.WBIDAccountNumber);
@@ -154,6 +155,11 @@ public class AccountShareTests
 		Assert.True(CheckAge.CA.AgeCheck(Birthday(13)));
 		Assert.False(CheckAge.CA.AgeCheck(Birthday(13, 1)));
 		Assert.Equal(12, CheckAge.CA.iYearAge);
+
+		// A device that prints the day first gives the same answers.
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		Assert.True(CheckAge.CA.AgeCheck(Birthday(13)));
+		Assert.False(CheckAge.CA.AgeCheck(Birthday(13, 1)));
 	}
 
 	[Fact]
@@ -175,6 +181,17 @@ public class AccountShareTests
 		Assert.Equal("- The provided e-mail address was not in the expected format\n- The provided username or password is incorrect\n"
 			+ "- The provided email is not associated with a WB account\n", GeneralError.GE.errorList.text);
 		Assert.False(WBIDManager.WB.bLoggedIn);
+
+		// With no answer from the service (nothing listens) its error shows and the loader hides.
+		GeneralError.GE.Reset();
+		SOAP.S.createAccountURL = SOAP.S.signInURL = "http://127.0.0.1:1/CLS/WbAuthentication.asmx?wsdl";
+		Harness.Run("tap OK", "tap Next", "tap Confirm", "tap Create Account", "wait 1");
+		string screen = Harness.Screen();
+		Assert.Contains("Errors: \"- Connection refused", screen);
+		Assert.DoesNotContain("Creating your account", screen);
+		GeneralError.GE.Reset();
+		SOAP.S.SignIn(new SignInInfo { WbEmail = "taken@example.com", Password = "brick42" });
+		Assert.StartsWith("- Connection refused", GeneralError.GE.errorList.text);
 	}
 
 	[Fact]
@@ -228,6 +245,8 @@ public class AccountShareTests
 		Assert.Contains("Share Title: \"MY WISH LIST\"", screen);
 		Assert.Contains("Share Background: [image wishlist background]", screen);
 		Assert.False(inList("71211"));
+		// Each tile hears the switch once, however often the share screen has shown.
+		Assert.Equal(StandIn.AllObjects(false).Count(g => g.GetComponent<PackShare>() != null), Share.S.dOnSwitchShareType.GetInvocationList().Length);
 		Harness.Run("tap Share Screen");
 		Assert.Contains(StandIn.Records, r => r.EndsWith("myImage.png Help expand my LEGO Dimensions collection!"));
 		Harness.Run("tap Switch");

@@ -212,6 +212,14 @@ public class BadgeVideoTests
 		string played = Harness.Run("tap Videos", "tap Download Trailer");
 		Assert.Contains("movie: file://", played);
 		Assert.True(System.IO.File.Exists(System.IO.Path.Combine(Application.persistentDataPath, "trailer.mp4")));
+
+		// A download that fails shows its error and plays nothing.
+		Harness.Boot();
+		StandIn.AllObjects(true).First(g => g.name == "Download").GetComponent<DownloadVideo>().videoName = "/missing.mp4";
+		played = Harness.Run("tap Videos", "tap Download Trailer", "show");
+		Assert.DoesNotContain("movie:", played);
+		Assert.Contains("Progress: \"Couldn't open file", played);
+		Assert.False(System.IO.File.Exists(System.IO.Path.Combine(Application.persistentDataPath, "missing.mp4")));
 	}
 
 	[Fact]

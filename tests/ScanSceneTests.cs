@@ -111,6 +111,12 @@ public class ScanSceneTests
 	[Fact]
 	public void SelfieHidesTheOverlayForThePhotoThenDeleteReturnsToTheCamera()
 	{
+		// The camera view enabled while another screen shows starts its camera with the selfie state.
+		Scanner();
+		Harness.Run("see ScanMenu");
+		StandIn.AllObjects(true).First(g => g.GetComponent<CameraTexture>() != null).SetActive(true);
+		Assert.Contains("» camera on: Front Camera", Harness.Run("tap Selfie"));
+
 		Scanner();
 		Harness.Run("see ScanMenu");
 		Assert.Contains("» camera on: Front Camera", Harness.Run("tap Selfie"));
@@ -217,9 +223,17 @@ public class ScanSceneTests
 		Assert.True(AspectRatioCheck.b16_9);
 		Assert.Equal(new Vector2(0, 400), logo.GetComponent<RectTransform>().anchoredPosition);
 		Assert.Equal(new Vector2(0.3f, 0.8f), logo.GetComponent<RectTransform>().anchorMin);
-		Assert.Equal(new Vector2(940, 136), Harness.Get<UIGridCellSize>().myGrid.cellSize);
+		// Two cells and their gap fill the width: (1920 - 20) / 2 by (1080 - 4 x 20) / 5.
+		Assert.Equal(new Vector2(950, 200), Harness.Get<UIGridCellSize>().myGrid.cellSize);
 		Harness.Run("tap Packs");
 		Assert.Contains("Home Logo: [image logo]", Harness.Screen());
+
+		// A resized page of packs sizes its cells as it did at start, with their spacing.
+		Harness.Run("tap Level Packs");
+		DynamicCellSize cells = Harness.Get<DynamicCellSize>();
+		Vector2 sized = cells.gridLayoutGroup.cellSize;
+		cells.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, cells.GetComponent<RectTransform>().rect.width);
+		Assert.Equal(sized, cells.gridLayoutGroup.cellSize);
 	}
 
 	[Fact]
@@ -268,6 +282,16 @@ public class ScanSceneTests
 		// Fifteen minutes is not over, unless it reaches back into yesterday (any other day counts as over).
 		Assert.Equal(now.AddMinutes(-15).Date != now.Date, fifteen);
 		Assert.True(sixteen);
+
+		// On a 12-hour clock a try in the midnight hour ("12:05 AM") is hours ago by the afternoon.
+		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+		try
+		{
+			now = DateTime.Now;
+			bool over = CheckTime.CT.Over15MinutesCheck(now.Date.AddMinutes(5).ToString());
+			Assert.Equal(now.TimeOfDay > TimeSpan.FromMinutes(20), over);
+		}
+		finally { System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture; }
 	}
 
 	[Fact]

@@ -18,7 +18,7 @@ namespace StandInService
     {
         public class Account
         {
-            public string Email, Password, DateOfBirth, Language, Country, AccountId;
+            public string Email, Password, DateOfBirth, Language, Country, AccountId, Title;
             public string OptIn, OptInLanguage;
             public List<string> Badges = new List<string>();
         }
@@ -138,7 +138,7 @@ namespace StandInService
                     if (Accounts.ContainsKey(email.ToLowerInvariant())) { Fault("Ralratia.Ams.AlreadyExistsException: An account already exists for this e-mail", out status, out text); return; }
                     Accounts[email.ToLowerInvariant()] = new Account {
                         Email = email, Password = field("Password") ?? "", DateOfBirth = field("DateOfBirth"),
-                        Language = field("PrimaryLanguage"), Country = field("Country"), AccountId = (nextAccountId++).ToString() };
+                        Language = field("PrimaryLanguage"), Country = field("Country"), Title = field("title"), AccountId = (nextAccountId++).ToString() };
                     text = Envelope("<CreateAccountResponse xmlns=\"" + AmsNs + "\"><CreateAccountResult>true</CreateAccountResult></CreateAccountResponse>");
                 }
                 else if (path == "/cls/wbauthentication.asmx" && field("AuthenticateWbid") != null)
@@ -221,7 +221,7 @@ namespace StandInService
             string host = "";
             foreach (string pair in query.Split('&'))
                 if (pair.StartsWith("host=", StringComparison.OrdinalIgnoreCase)) host = Decode(pair.Substring(5));
-            host = host.Trim().Trim('{', '}').Trim();
+            host = host.Trim();
             string best = "", country = "";
             foreach (KeyValuePair<string, string> entry in CountryByPrefix)
                 if (host.StartsWith(entry.Key, StringComparison.Ordinal) && entry.Key.Length > best.Length) { best = entry.Key; country = entry.Value; }
