@@ -66,6 +66,7 @@ public class BadgeVideoTests
 		Assert.Contains("Shot: [image 71201_0]", screen);
 		Assert.Equal(new[] { "dot", "circle" }, Dots(screen));
 		Assert.Contains("[Build Instructions]", screen);
+		Assert.Contains("Build Title: \"Build / | Rebuild\"", screen);
 		screen = Harness.Run("tap Build Instructions", "show");
 		Assert.Contains("Question: \"How old are you?\"", screen);
 		Assert.DoesNotContain(StandIn.Records, r => r.StartsWith("open URL"));
