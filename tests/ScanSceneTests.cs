@@ -287,9 +287,13 @@ public class ScanSceneTests
 		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("en-US");
 		try
 		{
-			now = DateTime.Now;
-			bool over = CheckTime.CT.Over15MinutesCheck(now.Date.AddMinutes(5).ToString());
-			Assert.Equal(now.TimeOfDay > TimeSpan.FromMinutes(20), over);
+			bool over;
+			do
+			{
+				now = DateTime.Now;
+				over = CheckTime.CT.Over15MinutesCheck(now.Date.AddMinutes(5).ToString());
+			} while (now.Minute != DateTime.Now.Minute);
+			Assert.Equal(now.Hour * 60 + now.Minute - 5 > 15, over);
 		}
 		finally { System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture; }
 	}
