@@ -5,7 +5,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Share (9), age gate (10), account (11), country from IP (12), alert (13) and language (16).</summary>
+/// <summary>Share, age gate, account, country from IP, alert and language.</summary>
 public class AccountShareTests
 {
 	// The device prints dates as the invariant culture does, unless a test says otherwise.
@@ -23,10 +23,10 @@ public class AccountShareTests
 		lock (App.service.Accounts) return App.service.Accounts.TryGetValue(email, out var a) ? a : null;
 	}
 
-	// ---- one test per job ----
+	// ---- what a user does ----
 
 	[Fact]
-	public void Job09_SharePackScreenshotBehindTheGate()
+	public void SharePackScreenshotBehindTheGate()
 	{
 		Harness.Boot();
 		Harness.Run("tap Packs", "tap Fun Packs", "tap Bart Simpson", "wait 10", "tap Share Pack");
@@ -42,7 +42,7 @@ public class AccountShareTests
 	}
 
 	[Fact]
-	public void Job10_LinkOpensOnlyAfterTheAgeGate()
+	public void LinkOpensOnlyAfterTheAgeGate()
 	{
 		Harness.Boot();
 		Harness.Run("tap Help", "tap Privacy Policy");
@@ -54,7 +54,7 @@ public class AccountShareTests
 	}
 
 	[Fact]
-	public void Job11_CreateAccountSignsInOptsInAndGrantsBadges()
+	public void CreateAccountSignsInOptsInAndGrantsBadges()
 	{
 		Harness.Boot();
 		Harness.Run("tap Push Notifications", "wait 4");
@@ -75,7 +75,7 @@ public class AccountShareTests
 	}
 
 	[Fact]
-	public void Job12_CountryFromIpSetsDropdownOptInAndMinimumAge()
+	public void CountryFromIpSetsDropdownOptInAndMinimumAge()
 	{
 		Harness.Boot("--ip", "2.16.0.1");
 		Harness.Run("tap Join");
@@ -94,7 +94,7 @@ public class AccountShareTests
 	}
 
 	[Fact]
-	public void Job13_AlertShowsTheLanguagesMessageAndLink()
+	public void AlertShowsTheLanguagesMessageAndLink()
 	{
 		Harness.Boot("--language", "French");
 		Assert.Contains("Alert Text: \"Les nouveaux packs sont disponibles !\"", Harness.Screen());
@@ -103,7 +103,7 @@ public class AccountShareTests
 	}
 
 	[Fact]
-	public void Job16_LanguageTranslatesErrorsAndReachesTheAccount()
+	public void LanguageTranslatesErrorsAndReachesTheAccount()
 	{
 		Harness.Boot("--language", "French");
 		Harness.Run(Join1("", "abc", ""));

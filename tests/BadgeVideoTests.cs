@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 6 (badges and rewards), 7 (videos), 8 (gallery) and 21 (location).</summary>
+/// <summary>Badges and rewards, videos, the gallery and location.</summary>
 public class BadgeVideoTests
 {
 	static Badge Badge(string name) { return BadgeManager.BM.badges.First(b => b.Name == name); }
@@ -13,7 +13,7 @@ public class BadgeVideoTests
 	static int Earned() { return StandIn.Records.Count(r => r.StartsWith("analytics: badges_collected_")); }
 
 	[Fact]
-	public void BadgesJob_EarnedBadgeShowsInBannerGridAndDetail()
+	public void EarnedBadgeShowsInBannerGridAndDetail()
 	{
 		Harness.Boot();
 		Harness.Run("tap Push Notifications");
@@ -32,7 +32,7 @@ public class BadgeVideoTests
 	}
 
 	[Fact]
-	public void VideosJob_GridTilePlaysThroughLoadingAndBackReturns()
+	public void GridTilePlaysThroughLoadingAndBackReturns()
 	{
 		Harness.Boot();
 		string screen = Harness.Run("tap Videos", "show");
@@ -48,7 +48,7 @@ public class BadgeVideoTests
 	}
 
 	[Fact]
-	public void GalleryJob_ScreenshotsPageAndInstructionsPassTheGate()
+	public void ScreenshotsPageAndInstructionsPassTheGate()
 	{
 		Harness.Boot();
 		string screen = Harness.Run("tap Packs", "tap Level Packs", "tap Marty McFly", "tap Gallery", "show");
@@ -75,7 +75,7 @@ public class BadgeVideoTests
 	}
 
 	[Fact]
-	public void LocationJob_UKLocationAndTheDebugToggle()
+	public void UKLocationAndTheDebugToggle()
 	{
 		Harness.Boot("--location", "51.5,-0.1");
 		Assert.True(LocationManager.bInUk);

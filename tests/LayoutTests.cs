@@ -3,7 +3,7 @@ using TMPro;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 19 (screen shape: the bottom menu, the aspect ranges) and 22 (the swipe animations, AlertTextTest).</summary>
+/// <summary>Screen shape (the bottom menu, the aspect ranges), the swipe animations and AlertTextTest.</summary>
 public class LayoutTests
 {
 	static GameObject Named(string name) { return StandIn.AllObjects(true).First(g => g.name == name); }

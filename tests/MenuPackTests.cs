@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>SCOPE jobs 1–5: home and menus, packs by type and by brand, the pack page and stores, collection and wish list.</summary>
+/// <summary>Home and menus, packs by type and by brand, the pack page and stores, collection and wish list.</summary>
 public class MenuPackTests
 {
 	static string Fresh() { return Path.Combine(Path.GetTempPath(), "pack-tests", Path.GetRandomFileName()); }

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 14 (scan), 15 (selfie), 17 (sound), 18 (analytics), 19 (screen shape), 20 (scene change), 22 (helpers).</summary>
+/// <summary>Scan, selfie, sound, analytics, screen shape, scene change and the small helpers.</summary>
 public class ScanSceneTests
 {
 	static string Scanner(params string[] settings)
