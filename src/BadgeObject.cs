@@ -78,7 +78,7 @@ public class BadgeObject : MonoBehaviour
 		// The detail screen reads the badge from BadgeManager, so it must be set before changing
 		// state.
 		BadgeManager.BM.currentBadge = myBadge;
-		MenuStates.MS.ChangeState(16);
+		MenuStates.MS.ChangeState((int)MenuState.Badges_Requirements);
 	
 
 	}

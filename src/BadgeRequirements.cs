@@ -28,11 +28,11 @@ public class BadgeRequirements : MonoBehaviour
 
 
 	/// <summary>
-	/// Closing always returns to menu state 1.
+	/// Closing always returns to the Badges menu.
 	/// </summary>
 	public void CloseWindow()
 	{
-		MenuStates.MS.ChangeState(1);
+		MenuStates.MS.ChangeState((int)MenuState.Badges);
 	}
 
 	

@@ -26,14 +26,14 @@ public class MenuStates : MonoBehaviour
 
 	public void ChangeState (int state)
 	{
-		if(Application.loadedLevelName == "Scan" && state == 10)
+		if(Application.loadedLevelName == "Scan" && state == (int)MenuState.Packs_SubView)
 		{
 			print("Trying to go to SubView");
 
-			state = 11;
+			state = (int)MenuState.Packs;
 		}
 
-		if((int)currentState == (int)0)
+		if(currentState == MenuState.Home)
 		{
 			ChangeSceneSound();
 		}
@@ -169,7 +169,7 @@ public class MenuStates : MonoBehaviour
             BadgeManager.BM.BadgeViewPackCheck();
         }
 
-		if((int)currentState == (int)MenuState.Home)
+		if(currentState == MenuState.Home)
 		{
 			AnalyticsManager.AM.SendEvent("home_menu_event");
 		}

@@ -62,14 +62,14 @@ public class ScanResults_Scan : MonoBehaviour
 
         if(name.Contains("ScanMenu"))
         {
-            MenuStates.MS.ChangeState(25);
+            MenuStates.MS.ChangeState((int)MenuState.EventMenu);
 
             return;
         }
 
 		if(name.Contains("Build"))
 		{
-			MenuStates.MS.ChangeState(27);
+			MenuStates.MS.ChangeState((int)MenuState.ScanAndBuild);
 
 			ScanAndBuild.SAB.Scan(name);
 
