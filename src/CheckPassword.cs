@@ -18,17 +18,17 @@ public class CheckPassword : MonoBehaviour
         {
             return "Too Short";
         }
-        string noNum = Regex.Replace(passWord, "[^0-9]", string.Empty);
+        string numbers = Regex.Replace(passWord, "[^0-9]", string.Empty);
 
-        if (noNum.Length == 0)
+        if (numbers.Length == 0)
         {
             return "No Numbers";
         }
 
         // Upper-casing first means lower-case letters count; only ASCII A-Z are matched.
-        string noLetter = Regex.Replace(passWord.ToUpper(), "[^A-Z]+", string.Empty);
+        string letters = Regex.Replace(passWord.ToUpper(), "[^A-Z]+", string.Empty);
 
-        if (noLetter.Length == 0)
+        if (letters.Length == 0)
         {
             return "No Letters";
         }

@@ -16,32 +16,30 @@ public class GLOBAL : MonoBehaviour
 	public static bool bAudio {
 		get {
 
-			bool bint;
+			bool bValue;
 
 			// Any stored value other than 1, including a missing key (0), reads as audio off.
 			switch (PlayerPrefs.GetInt ("bAudio")) {
 			case 0:
-				bint = false;
+				bValue = false;
 				break;
 			case 1:
-				bint = true;
+				bValue = true;
 				break;
 			default:
-				bint = false; 
+				bValue = false; 
 				break;
 			}
-			return bint;
+			return bValue;
 		}
 
 		set {
 
 
 			// Setting true writes 1 and setting false writes 0.
-			bool bint = true; 
-
 			if (value == false) {
 				PlayerPrefs.SetInt ("bAudio", 0);
-			} else if (value == bint) {
+			} else if (value == true) {
 				PlayerPrefs.SetInt ("bAudio", 1);
 			}
 		}
@@ -51,29 +49,27 @@ public class GLOBAL : MonoBehaviour
 	public static bool bShowedComic {
 		get {
 
-			bool bint;
+			bool bValue;
 
 			switch (PlayerPrefs.GetInt ("bShowedComic")) {
 			case 0:
-				bint = false;
+				bValue = false;
 				break;
 			case 1:
-				bint = true;
+				bValue = true;
 				break;
 			default:
-				bint = false; 
+				bValue = false; 
 				break;
 			}
-			return bint;
+			return bValue;
 		}
 
 		set {
 
-			bool bint = true; 
-
 			if (value == false) {
 				PlayerPrefs.SetInt ("bShowedComic", 0);
-			} else if (value == bint) {
+			} else if (value == true) {
 				PlayerPrefs.SetInt ("bShowedComic", 1);
 			}
 		}
@@ -87,31 +83,24 @@ public class GLOBAL : MonoBehaviour
 
 		get {
 
-			int tier;
-
 			if (iLevel < 11) {
 
-				tier = 1;
-
-				return tier;
+				return 1;
 			} 
 
 			if (iLevel > 10 && iLevel < 21) {
 
-				tier = 2;
-				return tier;
+				return 2;
 			} 
 
 			if (iLevel > 20 && iLevel < 31) {
 
-				tier = 3;
-				return tier;
+				return 3;
 			} 
 
 			if (iLevel > 30) {
 
-				tier = 4;
-				return tier;
+				return 4;
 			} 
 
 			// Unreachable for any int, since the four ranges cover every value.
@@ -130,10 +119,10 @@ public class GLOBAL : MonoBehaviour
 		// The assigned value is ignored; any assignment adds one to the stored count.
 		set {
 
-			int chuckTier = PlayerPrefs.GetInt ("IGummixEaten");
-			chuckTier = chuckTier + 1;
+			int iGummixEaten = PlayerPrefs.GetInt ("IGummixEaten");
+			iGummixEaten = iGummixEaten + 1;
 
-			PlayerPrefs.SetInt ("IGummixEaten", chuckTier);
+			PlayerPrefs.SetInt ("IGummixEaten", iGummixEaten);
 		}
 	}
 
@@ -160,10 +149,10 @@ public class GLOBAL : MonoBehaviour
 		// Like IGummixEaten, any assignment adds one rather than storing the value.
 		set {
 
-			int chuckTotalKM = PlayerPrefs.GetInt ("TotalKMs");
-			chuckTotalKM = chuckTotalKM + 1;
+			int iTotalKMs = PlayerPrefs.GetInt ("TotalKMs");
+			iTotalKMs = iTotalKMs + 1;
 
-			PlayerPrefs.SetInt ("TotalKMs", chuckTotalKM);
+			PlayerPrefs.SetInt ("TotalKMs", iTotalKMs);
 		}
 	}
 

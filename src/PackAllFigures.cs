@@ -92,10 +92,10 @@ public class PackAllFigures : PackObject
 	{
 		if(packDescriptionText != null)
 		{
-			string characterName = LanguageController.LC.GetTranslation(myPack.CharacterName + " Pack");
+			string packDescription = LanguageController.LC.GetTranslation(myPack.CharacterName + " Pack");
 			print("myPack.CharacterName = " +  myPack.CharacterName + " Pack");
 
-			packDescriptionText.text = (characterName);
+			packDescriptionText.text = (packDescription);
 
 			SetCharacterText();
 

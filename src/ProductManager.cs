@@ -206,7 +206,6 @@ public class ProductManager : MonoBehaviour
 
     public float GetCollectionPercentage()
     {
-        float perc = 0;
         float amount = 0;
 
         foreach (Product p in products)
@@ -219,38 +218,37 @@ public class ProductManager : MonoBehaviour
 
         // Gives a fraction from 0 to 1; for example, 12 collected out of 48 gives 0.25. An empty
         // products array gives NaN.
-        perc = amount / products.Length;
-        return perc;
+        return amount / products.Length;
     }
 
     public IList<Product> GetMyWishlist()
     {
-        IList<Product> collections = new List<Product>();
+        IList<Product> wishlist = new List<Product>();
 
         foreach (Product p in products)
         {
             if (p.bWishlist)
             {
-                collections.Add(p);
+                wishlist.Add(p);
             }
         }
 
-        return collections;
+        return wishlist;
     }
 
 	public IList<Product> GetMyWishlist(Series series)
 	{
-		IList<Product> collections = new List<Product>();
+		IList<Product> wishlist = new List<Product>();
 
 		foreach (Product p in products)
 		{
 			if (p.bWishlist && p.series == series)
 			{
-				collections.Add(p);
+				wishlist.Add(p);
 			}
 		}
 
-		return collections;
+		return wishlist;
 	}
 
     public int GetWishlistAmount()

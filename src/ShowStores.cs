@@ -82,9 +82,9 @@ public class ShowStores : MonoBehaviour
         showAllText.text = country;
         goMenu.SetActive(false);
 
-        Country seriesToFilter = EnumeratorHelp.EH.GetCountryEnum(country);
+        Country countryToFilter = EnumeratorHelp.EH.GetCountryEnum(country);
 
-        if (dOnFilterChanged != null) { dOnFilterChanged(seriesToFilter); }
+        if (dOnFilterChanged != null) { dOnFilterChanged(countryToFilter); }
 
     }
 }

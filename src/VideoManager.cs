@@ -64,8 +64,7 @@ public class VideoManager : MonoBehaviour
 
     public string GetTranslatedUrl(string url)
     {
-        bool _om = true;
-        string _op = string.Empty;
+        string translatedUrl = string.Empty;
         for (int i = 0; i < videos.Length; i++)
         {
             // Matches on url; with duplicates the last match wins, and no match gives an empty
@@ -79,35 +78,35 @@ public class VideoManager : MonoBehaviour
                         // English picks the UK URL inside the UK and the English URL elsewhere.
                         if (!bInUk)
                         {
-                            _op = videos[i].url_English;
+                            translatedUrl = videos[i].url_English;
                         }
-                        else if (bInUk == _om)
+                        else if (bInUk)
                         {
-                            _op = videos[i].url_UK;
+                            translatedUrl = videos[i].url_UK;
                         }
                         break;
                     case Language.Spanish:
                         // Spanish and Dutch fall back to the English URL; other languages return
                         // empty.
-                        _op = videos[i].url_English;
+                        translatedUrl = videos[i].url_English;
                         break;
                     case Language.Danish:
-                        _op = videos[i].url_Danish;
+                        translatedUrl = videos[i].url_Danish;
                         break;
                     case Language.French:
-                        _op = videos[i].url_French;
+                        translatedUrl = videos[i].url_French;
                         break;
                     case Language.German:
-                        _op = videos[i].url_German;
+                        translatedUrl = videos[i].url_German;
                         break;
                     case Language.Dutch:
-                        _op = videos[i].url_English;
+                        translatedUrl = videos[i].url_English;
                         break;
                     default:
                         break;
                 }
             }
         }
-        return _op;
+        return translatedUrl;
     }
 }
