@@ -445,7 +445,7 @@ public class BadgeManager : MonoBehaviour {
 		}
 
 		// Fraction from 0 to 1. For example 3 of 12 badges gives 0.25; with no badges it is NaN.
-		badgeAmount = (completedBadges / (float)GetMyBadges().Count);
+		badgeAmount = (completedBadges / GetMyBadges().Count);
 
 		return badgeAmount;
 	}
@@ -456,7 +456,7 @@ public class BadgeManager : MonoBehaviour {
 		foreach (Badge b in badges) {
 			if (b.bCompleted) {
 
-				allBadges = allBadges + string.Empty + b.id + ",";  
+				allBadges = allBadges + b.id + ",";  
 			}
 		}
 

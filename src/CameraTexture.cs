@@ -43,7 +43,7 @@ public class CameraTexture : MonoBehaviour {
 			} 
 		} 
 
-		myImage.material.mainTexture = (Texture)webcamTexture;
+		myImage.material.mainTexture = webcamTexture;
 		webcamTexture.Play ();
 	}
 
@@ -90,9 +90,7 @@ public class CameraTexture : MonoBehaviour {
 			return;
 		}
 
-		float ar = (float)webcamTexture.width / (float)webcamTexture.height;
-		
-		rawImageARF.aspectRatio = ar;
+		rawImageARF.aspectRatio = (float)webcamTexture.width / webcamTexture.height;
 	}
 
 

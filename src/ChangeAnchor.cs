@@ -18,14 +18,13 @@ public class ChangeAnchor : MonoBehaviour {
 	
 	public void Set(bool bOn)
 	{
-		bool on = true;
 		if(bOn == false)
 		{
 			GetComponent<RectTransform>().anchorMax = maxOff;
 			GetComponent<RectTransform>().anchorMin = minOff;
 		}
 
-		else if(bOn == on)
+		else if(bOn == true)
 		{
 			GetComponent<RectTransform>().anchorMax = maxOn;
 			GetComponent<RectTransform>().anchorMin = minOn;

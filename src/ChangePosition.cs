@@ -21,13 +21,12 @@ public class ChangePosition : MonoBehaviour {
 	
 	public void SetPosition(bool bOn)
 	{
-		bool on = true;
 		if(bOn == false)
 		{
 			GetComponent<RectTransform>().anchoredPosition = posOff;
 		}
 
-		else if(bOn == on)
+		else if(bOn == true)
 		{
 			GetComponent<RectTransform>().anchoredPosition = posOn;
 		}

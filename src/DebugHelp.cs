@@ -37,7 +37,7 @@ public class DebugHelp : MonoBehaviour
 		StackTrace stackTrace = new StackTrace();           // get call stack
 
 		// Frame 1 is the caller of AddLog, not AddLog itself.
-		string name = stackTrace.GetFrame(1).GetMethod().Name.ToString();
+		string name = stackTrace.GetFrame(1).GetMethod().Name;
 		string scriptName = stackTrace.GetFrame(1).GetMethod().DeclaringType.ToString();
 		print("sc = "+scriptName);
 

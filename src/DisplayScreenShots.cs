@@ -29,8 +29,6 @@ public class DisplayScreenShots : MonoBehaviour
     /// </summary>
     public void LoadImages(Product myPack, bool buildRebuild)
     {
-        // Fixed at true, so the else branch runs whenever buildRebuild is true.
-        bool buildAndRebuild = true;
         currentPack = myPack;
 
         ClearPackList();
@@ -41,16 +39,16 @@ public class DisplayScreenShots : MonoBehaviour
         {
             if (!buildRebuild)
             {
-                Sprite img = Resources.Load<Sprite>("ScreenShots/" + myPack.Number + "_" + i) as Sprite;
+                Sprite img = Resources.Load<Sprite>("ScreenShots/" + myPack.Number + "_" + i);
                 if (img != null)
                 {
                     print("found = " + myPack.Number + "_" + i);
                     screenShotList.Add(img);
                 }
             }
-            else if (buildRebuild == buildAndRebuild)
+            else if (buildRebuild == true)
             {
-                Sprite img = Resources.Load<Sprite>("Build_Rebuild/" + myPack.Number + "_" + i) as Sprite;
+                Sprite img = Resources.Load<Sprite>("Build_Rebuild/" + myPack.Number + "_" + i);
                 if (img != null)
                 {
                     print("build_rebuild found = " + myPack.Number + "_" + i);

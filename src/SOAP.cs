@@ -120,7 +120,6 @@ public class SOAP : MonoBehaviour {
 				using (StreamReader rd = new StreamReader (response.GetResponseStream ())) {
 					string soapResult = rd.ReadToEnd ();
 					print ("response = " + soapResult);
-					string consoleTicket = "";
 					// Success is judged by the response element name appearing anywhere in the
 					// body, not by parsing it.
 					if (soapResult.Contains ("CreateAccountResponse")) {
@@ -142,7 +141,7 @@ public class SOAP : MonoBehaviour {
 			// Every WebException is read through FaultBody, so the matching below depends on the
 			// server returning a body.
 			using (StreamReader sr = new StreamReader (FaultBody (error))) {
-				string pageContent = sr.ReadToEnd ().ToString ();
+				string pageContent = sr.ReadToEnd ();
 				print ("pageContent = " + pageContent);
 				// Checks are independent ifs, so one fault body can add several messages; the
 				// error window opens even when none match.
@@ -246,7 +245,7 @@ public class SOAP : MonoBehaviour {
 		}
 		catch (WebException error) {
 			using (StreamReader sr = new StreamReader (FaultBody (error))) {
-				string pageContent = sr.ReadToEnd ().ToString();
+				string pageContent = sr.ReadToEnd ();
 				print ("pageContent = " + pageContent);
 				//Show an error window
 
@@ -322,7 +321,7 @@ public class SOAP : MonoBehaviour {
 		}
 		catch (WebException error) {
 			using (StreamReader sr = new StreamReader (FaultBody (error))) {
-				string pageContent = sr.ReadToEnd ().ToString();
+				string pageContent = sr.ReadToEnd ();
 				print ("pageContent = " + pageContent);
 
 				if(pageContent.Contains ("The provided ticket was not valid")){
@@ -383,7 +382,7 @@ public class SOAP : MonoBehaviour {
 		catch (WebException error) {
 			// Unlike the other calls, failures here only queue messages and open no window.
 			using (StreamReader sr = new StreamReader (FaultBody (error))) {
-				string pageContent = sr.ReadToEnd ().ToString();
+				string pageContent = sr.ReadToEnd ();
 				print ("pageContent = " + pageContent);
 
 				if(pageContent.Contains ("The provided AMS ticket has expired")){
@@ -434,7 +433,7 @@ public class SOAP : MonoBehaviour {
 	/// caller.
 	/// </summary>
 	public HttpWebRequest CreateWebRequest(string url){
-		HttpWebRequest webrequest = (HttpWebRequest)WebRequest.Create (string.Empty + url);
+		HttpWebRequest webrequest = (HttpWebRequest)WebRequest.Create (url);
 		webrequest.Headers.Add ("SOAP:Action");
 		webrequest.ContentType = "text/xml;charset=\"utf-8\"";
 		webrequest.Accept = "text/xml";
