@@ -3,9 +3,6 @@ using UnityEngine;
 
 public class CTR_HelpMenu : MonoBehaviour {
 
-	public CTR_HelpMenu()
-	{}
-
 	/// <summary>
 	/// Sends an analytics event named "click_" plus the given name.
 	/// </summary>

@@ -12,10 +12,6 @@ public class RendererOnScreen : MonoBehaviour
 
 	public bool bOnScreen;
 
-	public RendererOnScreen()
-	{
-	}
-
     void OnBecameVisible()
     {  
 		bOnScreen = true;

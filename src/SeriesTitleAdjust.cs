@@ -9,10 +9,6 @@ public class SeriesTitleAdjust : MonoBehaviour
 
 	public float aspect;
 
-	public SeriesTitleAdjust()
-	{
-	}
-
 	void OnEnable()
 	{
 		aspect = Camera.main.aspect;

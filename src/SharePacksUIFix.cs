@@ -6,10 +6,6 @@ using UnityEngine.UI;
 /// </summary>
 public class SharePacksUIFix : MonoBehaviour 
 {
-	public SharePacksUIFix()
-	{
-	}
-
 	void OnEnable()
 	{
 		// A zero-delay Invoke runs Offset on a later frame, after the menu state has been set.

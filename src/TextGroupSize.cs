@@ -9,10 +9,6 @@ public class TextGroupSize : MonoBehaviour
 {
 	 public TextMeshProUGUI[] tmpObjects;
 
-	public TextGroupSize()
-	{
-	}
-
 	 void Start()
 	{
 		LanguageController.LC.dOnChangeLanguage += new LanguageController.DOnChangeLanguage(SetSize);
